@@ -1,0 +1,305 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+public sealed partial class MainForm : Form
+{
+    private string[] practiceLines;
+    private string[] letterRecord;
+    private string[] wordRecord;
+    private Bitmap lastPanelPicture;
+    private readonly Random transitionRandom = new Random();
+    private Point dragStart;
+    private bool dragging;
+
+    /// <summary>
+    /// Form Load: reads the practice data, puts the practice page on the form below the top bar,
+    /// restores the hint setting and shows the page.
+    /// </summary>
+    private void qe(object sender, EventArgs e)
+    {
+        practiceLines = File.ReadAllLines(DataPath("lines.txt"));
+        codeEntries = new List<string>(File.ReadAllLines(DataPath("glyphs.txt")));
+        secondaryFont = new Font(answerBox.Font.FontFamily, 36f);
+
+        // panelTop lies in a page of tabControlMain, which stays hidden.
+        Controls.Add(panelTop);
+        panelTop.Top = panelBackground.Bottom;
+
+        checkBoxOption.Checked = ReadSetting(checkBoxOption.Text) != "1";
+        ShowSinglePanel(panelTop);
+    }
+
+    /// <summary>
+    /// The ten mode buttons. buttonAdd chooses mode 0, whose name no button carries; each other
+    /// button carries its mode's name as its text.
+    /// </summary>
+    private void qn(object sender, EventArgs e)
+    {
+        Control[] modeButtons = { buttonAdd, buttonCancel, buttonBack, buttonClose, buttonRemove, buttonReset, buttonLoad, buttonSave, buttonStop, buttonStart };
+        int mode = Array.IndexOf(modeButtons, sender);
+
+        indexLabel.Text = (mode == 0 ? StringResolver.Resolve(1980244629) : modeButtons[mode].Text) + "  ";
+        gameMode = mode == 0 ? 5 : mode <= 6 ? 0 : mode - 5;
+        CurrentWord = practiceLines[mode];
+        pageKeys = new List<string>(CurrentWord.Split(' '));
+
+        int saved;
+        int.TryParse(ReadSetting(indexLabel.Text), out saved);
+        int count = gameMode >= 2 && gameMode <= 4 ? pageKeys.Count : CurrentWord.Length;
+        currentIndex = Math.Max(0, Math.Min(saved, count - 1));
+        RefreshPuzzle();
+    }
+
+    /// <summary>
+    /// retryTimer.Tick, started after a wrong answer: clears the answer for another try.
+    /// </summary>
+    private void rd(object sender, EventArgs e)
+    {
+        retryTimer.Stop();
+        answerBox.Text = string.Empty;
+    }
+
+    // MouseDown, MouseMove and MouseUp of panelBackground move the borderless window.
+    private void ql(object sender, MouseEventArgs e)
+    {
+        dragging = true;
+        dragStart = e.Location;
+    }
+
+    private void qm(object sender, MouseEventArgs e)
+    {
+        if (dragging && e.Button == MouseButtons.Left)
+        {
+            Location = new Point(Left + e.X - dragStart.X, Top + e.Y - dragStart.Y);
+        }
+    }
+
+    private void qn(object sender, MouseEventArgs e)
+    {
+        dragging = false;
+    }
+
+    private static string DataPath(string name)
+    {
+        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+    }
+
+    /// <summary>
+    /// The comma-separated fields of the line of file whose first field is key; empty fields when
+    /// no line has that key.
+    /// </summary>
+    private static string[] FindRecord(string file, string key, int fieldCount)
+    {
+        foreach (string line in File.ReadAllLines(DataPath(file)))
+        {
+            string[] record = line.Split(',');
+            if (record[0] == key)
+            {
+                return record;
+            }
+        }
+        string[] empty = new string[fieldCount];
+        for (int i = 0; i < fieldCount; i++)
+        {
+            empty[i] = string.Empty;
+        }
+        return empty;
+    }
+
+    /// <summary>
+    /// The keys, space-separated, that carry root (roots.txt: key, then its roots).
+    /// </summary>
+    private string GetWordsForLetter(string root)
+    {
+        List<string> keys = new List<string>();
+        foreach (string line in File.ReadAllLines(DataPath("roots.txt")))
+        {
+            string[] record = line.Split(',');
+            if (record[1].Contains(root))
+            {
+                keys.Add(record[0]);
+            }
+        }
+        return string.Join(" ", keys);
+    }
+
+    /// <summary>
+    /// The roots on key.
+    /// </summary>
+    private string GetWordDetail(string key)
+    {
+        return FindRecord("roots.txt", key, 2)[1];
+    }
+
+    /// <summary>
+    /// Loads a character's line of letters.txt: the character, its full code, its simple codes of
+    /// one, two and three letters, and its roots.
+    /// </summary>
+    private void LoadLetterCodes(string letter)
+    {
+        letterRecord = FindRecord("letters.txt", letter, 6);
+    }
+
+    private string GetLetterCode(string letter, int column)
+    {
+        return letterRecord[column + 1];
+    }
+
+    private string GetLetterDetail(string letter)
+    {
+        return letterRecord[5];
+    }
+
+    /// <summary>
+    /// Loads a word's line of words.txt: the word and its code.
+    /// </summary>
+    private void LoadCodeEntry(string word)
+    {
+        wordRecord = FindRecord("words.txt", word, 2);
+    }
+
+    private string GetCodeAnswer(string word)
+    {
+        return wordRecord[1];
+    }
+
+    /// <summary>
+    /// Draws the items in a row on panelContent, the one at index in red.
+    /// </summary>
+    private void DrawItems(IList<string> items, Font font, int index)
+    {
+        Bitmap image = new Bitmap(panelContent.Width, panelContent.Height);
+        using (Graphics graphics = Graphics.FromImage(image))
+        {
+            graphics.Clear(Color.White);
+            float x = 0;
+            for (int i = 0; i < items.Count; i++)
+            {
+                graphics.DrawString(items[i], font, i == index ? Brushes.Red : Brushes.Black, x, 0);
+                x += graphics.MeasureString(items[i], font).Width + 10;
+            }
+        }
+        panelContent.BackgroundImage = image;
+    }
+
+    private void DrawWordPuzzle(string line, Font font, int index)
+    {
+        DrawItems(Array.ConvertAll(line.ToCharArray(), c => c.ToString()), font, index);
+    }
+
+    /// <summary>
+    /// Draws the line as DrawWordPuzzle does, and the current character on imagePanel.
+    /// </summary>
+    private void DrawLetterPuzzle(string line, Font font, int index)
+    {
+        DrawWordPuzzle(line, font, index);
+        Bitmap image = new Bitmap(imagePanel.Width, imagePanel.Height);
+        using (Graphics graphics = Graphics.FromImage(image))
+        {
+            graphics.Clear(Color.White);
+            graphics.DrawString(line.Substring(index, 1), font, Brushes.Black, 0, 0);
+        }
+        imagePanel.BackgroundImage = image;
+    }
+
+    /// <summary>
+    /// Draws the words on panelContent and the current word's glyphs on imagePanel, with the roots
+    /// that make its code filled. A word of more than four characters shows its first three and
+    /// its last.
+    /// </summary>
+    private void DrawCodePuzzle(List<string> keys, Font font, int index)
+    {
+        DrawItems(keys, font, index);
+        fontFamily = font.FontFamily;
+        fontEmSize = font.Size;
+
+        string word = keys[index];
+        string shown = word.Length > 4 ? word.Substring(0, 3) + word.Substring(word.Length - 1) : word;
+        List<string> highl = new List<string>();
+        foreach (char c in shown)
+        {
+            highl.Add(LookupCodeValue(c.ToString()));
+        }
+
+        if (word.Length == 2)
+        {
+            DrawTwoGlyphs(imagePanel, word, highl);
+        }
+        else if (word.Length == 3)
+        {
+            DrawThreeGlyphs(imagePanel, word, highl);
+        }
+        else
+        {
+            DrawLetterGlyphs(imagePanel, word, highl);
+        }
+    }
+
+    private static string SettingsPath
+    {
+        get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.txt"); }
+    }
+
+    /// <summary>
+    /// The value saved under key, or null. Settings are lines of key, tab, value.
+    /// </summary>
+    private static string ReadSetting(string key)
+    {
+        if (File.Exists(SettingsPath))
+        {
+            foreach (string line in File.ReadAllLines(SettingsPath))
+            {
+                if (line.StartsWith(key + "\t", StringComparison.Ordinal))
+                {
+                    return line.Substring(key.Length + 1);
+                }
+            }
+        }
+        return null;
+    }
+
+    private void SaveSetting(string key, string value)
+    {
+        List<string> lines = File.Exists(SettingsPath) ? new List<string>(File.ReadAllLines(SettingsPath)) : new List<string>();
+        lines.RemoveAll(line => line.StartsWith(key + "\t", StringComparison.Ordinal));
+        lines.Add(key + "\t" + value);
+        File.WriteAllLines(SettingsPath, lines);
+    }
+
+    /// <summary>
+    /// Lays overlayPanel over pic's place and plays one of the five effects on it with a picture of
+    /// pic; the slide goes from the picture shown before (blank at first) to the new one.
+    /// </summary>
+    private void PlayPanelTransition(Panel pic)
+    {
+        Bitmap picture = new Bitmap(pic.Width, pic.Height);
+        pic.DrawToBitmap(picture, new Rectangle(Point.Empty, pic.Size));
+        Bitmap before = lastPanelPicture ?? new Bitmap(pic.Width, pic.Height);
+
+        overlayPanel.Bounds = pic.Bounds;
+        overlayPanel.Visible = true;
+        overlayPanel.BringToFront();
+        switch (transitionRandom.Next(5))
+        {
+            case 0:
+                RevealRowsEffect(picture, overlayPanel);
+                break;
+            case 1:
+                RevealColumnsEffect(picture, overlayPanel);
+                break;
+            case 2:
+                ZoomRevealEffect(picture, overlayPanel);
+                break;
+            case 3:
+                SpinRevealEffect(picture, overlayPanel);
+                break;
+            default:
+                SlideWipeEffect(before, picture, overlayPanel);
+                break;
+        }
+        lastPanelPicture = picture;
+    }
+}
