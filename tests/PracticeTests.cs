@@ -1,0 +1,240 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class PracticeTests
+{
+    private static readonly string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.txt");
+
+    /// <summary>
+    /// Opens the form as Program does and shows it; the settings start empty unless kept.
+    /// </summary>
+    private static void WithForm(Action<MainForm> body, bool keepSettings = false)
+    {
+        Sta.Run(() =>
+        {
+            if (!keepSettings)
+            {
+                File.Delete(SettingsFile);
+            }
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                body(form);
+            }
+        });
+    }
+
+    private static Button ModeButton(MainForm form, int mode)
+    {
+        Button[] buttons = { form.buttonAdd, form.buttonCancel, form.buttonBack, form.buttonClose, form.buttonRemove, form.buttonReset, form.buttonLoad, form.buttonSave, form.buttonStop, form.buttonStart };
+        return buttons[mode];
+    }
+
+    /// <summary>
+    /// Opaque dark pixels whose right and lower neighbours are dark too: filled strokes have many,
+    /// one-pixel outlines next to none.
+    /// </summary>
+    private static int FilledPixels(Image image)
+    {
+        Bitmap bitmap = (Bitmap)image;
+        int count = 0;
+        for (int x = 0; x < bitmap.Width - 1; x++)
+        {
+            for (int y = 0; y < bitmap.Height - 1; y++)
+            {
+                if (IsDark(bitmap.GetPixel(x, y)) && IsDark(bitmap.GetPixel(x + 1, y)) && IsDark(bitmap.GetPixel(x, y + 1)))
+                {
+                    count++;
+                }
+            }
+        }
+        return count;
+    }
+
+    private static bool IsDark(Color pixel)
+    {
+        return pixel.A > 128 && pixel.R < 60;
+    }
+
+    [Fact]
+    public void StartShowsThePracticePageBelowTheTopBar()
+    {
+        WithForm(form =>
+        {
+            Assert.Same(form, form.panelTop.Parent);
+            Assert.True(form.panelTop.Visible);
+            Assert.Equal(form.panelBackground.Bottom, form.panelTop.Top);
+            Assert.False(form.overlayPanel.Visible);
+            Assert.True(form.checkBoxOption.Checked);
+        });
+    }
+
+    [Fact]
+    public void RootPracticeTakesTheKeyAndSpeaksTheNextOne()
+    {
+        WithForm(form =>
+        {
+            form.buttonAdd.PerformClick();
+            Assert.Equal(StringResolver.Resolve(1980244629) + "  ", form.indexLabel.Text);
+            Assert.Equal("G", form.labelTitle.Text);
+            Assert.Equal("王一五戋", form.detailLabel.Text);
+
+            TextWriter console = Console.Out;
+            StringWriter spoken = new StringWriter();
+            Console.SetOut(spoken);
+            try
+            {
+                form.answerBox.Text = "g";
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Equal("F", form.labelTitle.Text);
+            Assert.Equal("土士二干十寸雨", form.detailLabel.Text);
+            Assert.Equal("F", spoken.ToString().Trim());
+        });
+    }
+
+    [Theory]
+    [InlineData(1, "TRNT")]
+    [InlineData(4, "Q")]
+    [InlineData(5, "GG")]
+    [InlineData(6, "TRN")]
+    public void CharacterModesShowTheirCodeColumn(int mode, string code)
+    {
+        WithForm(form =>
+        {
+            ModeButton(form, mode).PerformClick();
+            Assert.Equal(ModeButton(form, mode).Text + "  ", form.indexLabel.Text);
+            Assert.Equal(code, form.labelTitle.Text);
+            Assert.NotEqual(string.Empty, form.detailLabel.Text);
+            Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 0);
+        });
+    }
+
+    [Theory]
+    [InlineData(7, "TRWU")]
+    [InlineData(8, "YTSM")]
+    [InlineData(9, "KWWL")]
+    public void WordModesFillTheRootsOfTheWordBlack(int mode, string code)
+    {
+        WithForm(form =>
+        {
+            ModeButton(form, mode).PerformClick();
+            Assert.Equal(code, form.labelTitle.Text);
+            Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 50);
+        });
+    }
+
+    [Fact]
+    public void RightAnswerMovesOnAndIsSavedWrongOneIsClearedForRetry()
+    {
+        WithForm(form =>
+        {
+            form.buttonCancel.PerformClick();
+            form.answerBox.Text = "XXXX";
+            Assert.Equal("TRNT", form.labelTitle.Text);
+            Assert.True(form.retryTimer.Enabled);
+            Stopwatch clock = Stopwatch.StartNew();
+            while (form.answerBox.Text != string.Empty && clock.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(string.Empty, form.answerBox.Text);
+            Assert.False(form.retryTimer.Enabled);
+
+            form.answerBox.Text = "trnt";
+            Assert.Equal("JGHU", form.labelTitle.Text);
+            form.buttonSave.PerformClick();
+            form.answerBox.Text = "trwu";
+            Assert.Equal("KHLG", form.labelTitle.Text);
+            form.buttonCancel.PerformClick();
+            Assert.Equal("JGHU", form.labelTitle.Text);
+
+            // A code shorter than four letters waits for the hidden confirming key.
+            form.buttonRemove.PerformClick();
+            form.answerBox.Text = "q";
+            Assert.Equal("Q", form.labelTitle.Text);
+            Assert.False(form.retryTimer.Enabled);
+        });
+    }
+
+    [Fact]
+    public void NextAndPreviousStopAtBothEndsAndAreSavedPerMode()
+    {
+        WithForm(form =>
+        {
+            // The left arrow (buttonNext) steps back and the right one (buttonPrevious) forward.
+            form.buttonCancel.PerformClick();
+            form.buttonNext.PerformClick();
+            Assert.Equal("TRNT", form.labelTitle.Text);
+            for (int i = 0; i < 4; i++)
+            {
+                form.buttonPrevious.PerformClick();
+            }
+            Assert.Equal("RQYY", form.labelTitle.Text);
+
+            form.buttonSave.PerformClick();
+            for (int i = 0; i < 4; i++)
+            {
+                form.buttonPrevious.PerformClick();
+            }
+            Assert.Equal("AAWW", form.labelTitle.Text);
+
+            form.buttonCancel.PerformClick();
+            Assert.Equal("RQYY", form.labelTitle.Text);
+        });
+    }
+
+    [Fact]
+    public void HiddenHintsAreSavedAndRestoredAtTheNextStart()
+    {
+        WithForm(form =>
+        {
+            form.checkBoxOption.Checked = false;
+            Assert.False(form.labelTitle.Visible);
+            Assert.False(form.detailLabel.Visible);
+        });
+        WithForm(form =>
+        {
+            Assert.False(form.checkBoxOption.Checked);
+            Assert.False(form.hintCaption.Visible);
+            form.checkBoxOption.Checked = true;
+            Assert.True(form.hintCaption.Visible);
+        }, keepSettings: true);
+    }
+
+    private static void Mouse(Control control, string eventMethod, MouseButtons button, int x, int y)
+    {
+        typeof(Control).GetMethod(eventMethod, BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+    }
+
+    [Fact]
+    public void TheTopBarMovesTheWindowWhileTheLeftButtonIsDown()
+    {
+        WithForm(form =>
+        {
+            Point start = form.Location;
+            Mouse(form.panelBackground, "OnMouseDown", MouseButtons.Left, 10, 10);
+            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.Left, 40, 30);
+            Assert.Equal(new Point(start.X + 30, start.Y + 20), form.Location);
+
+            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.None, 60, 60);
+            Mouse(form.panelBackground, "OnMouseUp", MouseButtons.Left, 40, 30);
+            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.Left, 80, 80);
+            Assert.Equal(new Point(start.X + 30, start.Y + 20), form.Location);
+        });
+    }
+}
