@@ -16,7 +16,7 @@ public sealed partial class MainForm : Form
 
     /// <summary>
     /// Form Load: reads the practice data, puts the practice page on the form below the top bar,
-    /// restores the hint setting and shows the page.
+    /// restores the hint setting and queues the page's transition for once the window is shown.
     /// </summary>
     private void qe(object sender, EventArgs e)
     {
@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form
         panelTop.Top = panelBackground.Bottom;
 
         checkBoxOption.Checked = ReadSetting(checkBoxOption.Text) != "1";
-        ShowSinglePanel(panelTop);
+        BeginInvoke(new MethodInvoker(() => ShowSinglePanel(panelTop)));
     }
 
     /// <summary>
