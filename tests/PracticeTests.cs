@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -136,6 +137,21 @@ public class PracticeTests
         });
     }
 
+    [Theory]
+    [InlineData("DrawTwoGlyphs", "工人", new[] { "0" })]
+    [InlineData("DrawTwoGlyphs", "工人", new[] { "", "0" })]
+    [InlineData("DrawThreeGlyphs", "工人工", new[] { "", "", "0" })]
+    public void ARootGroupWithoutASecondGroupIsFilledToo(string method, string word, string[] highl)
+    {
+        WithForm(form =>
+        {
+            form.buttonSave.PerformClick();
+            typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { form.imagePanel, word, new List<string>(highl) });
+            Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 50);
+        });
+    }
+
     [Fact]
     public void RightAnswerMovesOnAndIsSavedWrongOneIsClearedForRetry()
     {
@@ -175,20 +191,20 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            // The left arrow (buttonNext) steps back and the right one (buttonPrevious) forward.
+            // The left arrow (buttonPrevious) steps back and the right one (buttonNext) forward.
             form.buttonCancel.PerformClick();
-            form.buttonNext.PerformClick();
+            form.buttonPrevious.PerformClick();
             Assert.Equal("TRNT", form.labelTitle.Text);
             for (int i = 0; i < 4; i++)
             {
-                form.buttonPrevious.PerformClick();
+                form.buttonNext.PerformClick();
             }
             Assert.Equal("RQYY", form.labelTitle.Text);
 
             form.buttonSave.PerformClick();
             for (int i = 0; i < 4; i++)
             {
-                form.buttonPrevious.PerformClick();
+                form.buttonNext.PerformClick();
             }
             Assert.Equal("AAWW", form.labelTitle.Text);
 

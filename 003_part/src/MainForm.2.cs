@@ -159,6 +159,10 @@ public sealed partial class MainForm : Form
 
                             }
                         }
+
+                        mp.Color = Color.Black;
+                        gf.DrawPath(mp, g2);
+                        gf.FillPath(Brushes.Black, g2);
                     }
 
                     // 1st number in 2nd row
@@ -203,12 +207,6 @@ public sealed partial class MainForm : Form
 
                                 }
                             }
-
-                            // The first group, collected in g2, is painted only inside this block,
-                            // so it is painted only when the entry also has a second '|' group.
-                            mp.Color = Color.Black;
-                            gf.DrawPath(mp, g2);
-                            gf.FillPath(Brushes.Black, g2);
 
                             gf.DrawPath(mp, g3);
                             gf.FillPath(Brushes.Black, g3);
@@ -344,6 +342,10 @@ public sealed partial class MainForm : Form
 
                             }
                         }
+
+                        mp.Color = Color.Black;
+                        gf.DrawPath(mp, g2);
+                        gf.FillPath(Brushes.Black, g2);
                     }
 
                     // 1st number in remainder row
@@ -387,10 +389,6 @@ public sealed partial class MainForm : Form
 
                                 }
                             }
-
-                            mp.Color = Color.Black;
-                            gf.DrawPath(mp, g2);
-                            gf.FillPath(Brushes.Black, g2);
 
                             gf.DrawPath(mp, g3);
                             gf.FillPath(Brushes.Black, g3);
@@ -762,6 +760,10 @@ public sealed partial class MainForm : Form
 
                         }
                     }
+
+                    mp.Color = Color.Black;
+                    gf.DrawPath(mp, g2);
+                    gf.FillPath(Brushes.Black, g2);
                 }
 
                 // 2nd number in remainder row
@@ -805,10 +807,6 @@ public sealed partial class MainForm : Form
 
                             }
                         }
-
-                        mp.Color = Color.Black;
-                        gf.DrawPath(mp, g2);
-                        gf.FillPath(Brushes.Black, g2);
 
                         gf.DrawPath(mp, g3);
                         gf.FillPath(Brushes.Black, g3);
