@@ -8,7 +8,7 @@ using System.Net.Sockets;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string path;
 
@@ -45,13 +45,21 @@ namespace System.Management
             }
             return adapters;
         }
+
+        // Holds nothing to release, nor do the two classes below.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : List<ManagementObject>
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -59,6 +67,10 @@ namespace System.Management
         {
             get { return properties[propertyName]; }
             set { properties[propertyName] = value; }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -120,9 +120,10 @@ public class RemotingTests
     }
 
     [Fact]
-    public void DnsHelperGivesTheFirstAddressAndTheFirstEnabledAdaptersMask()
+    public void DnsHelperGivesTheFirstIPv4AddressAndTheFirstEnabledAdaptersMask()
     {
-        Assert.Equal(Dns.GetHostEntry(Dns.GetHostName()).AddressList[0].ToString(), DnsHelper.GetIpAddress());
+        IPAddress[] addresses = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
+        Assert.Equal((addresses.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork) ?? addresses[0]).ToString(), DnsHelper.GetIpAddress());
 
         string mask = NetworkInterface.GetAllNetworkInterfaces()
             .Where(a => a.NetworkInterfaceType != NetworkInterfaceType.Loopback && a.OperationalStatus == OperationalStatus.Up)

@@ -116,8 +116,9 @@ namespace selvaRia
                         catch (Exception)
                         {
                             // usr holds the handler that just threw, because it is assigned before
-                            // the call. That is the one unsubscribed here.
-                            _sendedData -= usr;
+                            // the call. That is the one unsubscribed here, through the locked
+                            // remove accessor.
+                            OnSendedData -= usr;
                         }
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Management;
 using System.Net;
+using System.Net.Sockets;
  
 namespace selvaRia.Icomm
 {
@@ -10,21 +11,27 @@ namespace selvaRia.Icomm
         {
 
             IPHostEntry ipe = Dns.GetHostEntry(Dns.GetHostName());
-            // Takes whichever address the resolver lists first; throws if the list is empty.
-            String   IpStr= ipe.AddressList[0].ToString(); 
+            // Takes the first IPv4 address the resolver lists, else its first address; throws if
+            // the list is empty.
+            String   IpStr= (Array.Find(ipe.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork) ?? ipe.AddressList[0]).ToString(); 
 
             return IpStr;
         }
         public static string GetSubnet()
         {
-            ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-            ManagementObjectCollection moc = mc.GetInstances(); 
-            foreach (ManagementObject mo in moc)
+            using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
-                if (Convert.ToBoolean(mo["ipEnabled"]))
+                foreach (ManagementObject mo in moc)
                 {
-                    // Returns the first subnet of the first IP-enabled adapter found.
-                    return (mo["IPSubnet"] as string[])[0];
+                    using (mo)
+                    {
+                        if (Convert.ToBoolean(mo["ipEnabled"]))
+                        {
+                            // Returns the first subnet of the first IP-enabled adapter found.
+                            return (mo["IPSubnet"] as string[])[0];
+                        }
+                    }
                 }
             }
 
