@@ -30,6 +30,7 @@ public sealed partial class MainForm : Form
         // panel width is clipped, so four columns need three steps plus one glyph width (108 px
         // plus a glyph at step 36).
         Image img = new Bitmap(p.Width, p.Height);
+        gf.Dispose();
         gf = Graphics.FromImage(img);
         gf.SmoothingMode = SmoothingMode.AntiAlias;
         gf.TextRenderingHint = TextRenderingHint.AntiAlias;
@@ -396,10 +397,15 @@ public sealed partial class MainForm : Form
 
 
                         // Reached whether or not any groups were given, so the panel always
-                        // receives the new image.
-                        p.BackgroundImage = img;
+                        // receives the new image. The image shown before is released once it
+                        // is replaced.
+                        using (p.BackgroundImage)
+                        {
+                            p.BackgroundImage = img;
+                        }
 
                         gf.Dispose();
+                        mp.Dispose();
                     }
 
                 }
@@ -421,6 +427,7 @@ public sealed partial class MainForm : Form
         Pen mp = new Pen(Color.FromArgb(255, Color.Black));
 
         Image img = new Bitmap(p.Width, p.Height);
+        gf.Dispose();
         gf = Graphics.FromImage(img);
         gf.SmoothingMode = SmoothingMode.AntiAlias;
         gf.TextRenderingHint = TextRenderingHint.AntiAlias;
@@ -813,10 +820,14 @@ public sealed partial class MainForm : Form
                     }
 
                     // Reached whether or not any groups were given, so the panel always receives
-                    // the new image.
-                    p.BackgroundImage = img;
+                    // the new image. The image shown before is released once it is replaced.
+                    using (p.BackgroundImage)
+                    {
+                        p.BackgroundImage = img;
+                    }
 
                     gf.Dispose();
+                    mp.Dispose();
                 }
 
             }

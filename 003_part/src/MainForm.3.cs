@@ -31,6 +31,7 @@ public sealed partial class MainForm : Form
 		// The panel surface is only cleared here. All drawing goes to this bitmap, which is shown
 		// through BackgroundImage at the end.
 		image = new Bitmap(pnlDisplay.Width, pnlDisplay.Height);
+		graphics.Dispose();
 		graphics = Graphics.FromImage(image);
 		graphics.SmoothingMode = SmoothingMode.AntiAlias;
 		graphics.TextRenderingHint =System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -358,9 +359,14 @@ public sealed partial class MainForm : Form
 		graphics.DrawPath(pen, fillPath);
 		graphics.FillPath(Brushes.Black, fillPath);
 		
-		pnlDisplay.BackgroundImage = image;
+		// The image shown before is released once it is replaced.
+		using (pnlDisplay.BackgroundImage)
+		{
+			pnlDisplay.BackgroundImage = image;
+		}
 		
 		graphics.Dispose();
+		pen.Dispose();
 
 	}
 
@@ -391,7 +397,6 @@ public sealed partial class MainForm : Form
 
 	private void OnNextClicked(object sender, System.EventArgs e)
 	{
-		// Any exception is swallowed, so a failed save or redraw shows no message.
 		try
 		{
 			if (this.CurrentWord == string.Empty)
@@ -429,8 +434,9 @@ public sealed partial class MainForm : Form
 			this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
 			RefreshPuzzle();
 		}
-		catch
+		catch (Exception ex)
 		{
+			System.Windows.Forms.MessageBox.Show(ex.Message, StringResolver.Resolve(1980251703), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 		}
 	}
 	
@@ -455,8 +461,9 @@ public sealed partial class MainForm : Form
 			this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
 			RefreshPuzzle();
 		}
-		catch
+		catch (Exception ex)
 		{
+			System.Windows.Forms.MessageBox.Show(ex.Message, StringResolver.Resolve(1980251703), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 		}
 	}
 
@@ -504,7 +511,11 @@ public sealed partial class MainForm : Form
 				Image img = new Bitmap(this.imagePanel.Width, this.imagePanel.Height);
 				Graphics pnlGraphics =  Graphics.FromImage(img);
 					pnlGraphics.Clear(Color.White);
-				this.imagePanel.BackgroundImage = img;
+				pnlGraphics.Dispose();
+				using (this.imagePanel.BackgroundImage)
+				{
+					this.imagePanel.BackgroundImage = img;
+				}
 				break;
 			// Cases 1 to 6 differ only in which code column GetLetterCode returns: column 0 for
 			// cases 1 to 3, then 1, 2 and 3.
@@ -790,6 +801,10 @@ public sealed partial class MainForm : Form
 				oGraphics_mov.DrawImage(oBitamp, new System.Drawing.Point(0, 0));
 				oGraphics_mov.Dispose();
 			}
+
+			oIMA.Dispose();
+			oBitamp.Dispose();
+			oGraphics.Dispose();
 		}
 		catch (System.Exception Ex)
 		{
@@ -834,7 +849,7 @@ public sealed partial class MainForm : Form
 			
 			oIMA.Dispose();
 			oBitamp.Dispose();
-			
+			oGraphics.Dispose();
 		}
 		catch (System.Exception Ex)
 		{
@@ -861,6 +876,8 @@ public sealed partial class MainForm : Form
 				System.Drawing.Rectangle OrItCtRect = new System.Drawing.Rectangle(0, 0, oIMA.Width, oIMA.Height);
 				oGraphics.DrawImage(oIMA, DECTRECT, OrItCtRect, System.Drawing.GraphicsUnit.Pixel);
 			}
+			oIMA.Dispose();
+			oGraphics.Dispose();
 		}
 		catch (System.Exception Ex)
 		{
@@ -880,11 +897,14 @@ public sealed partial class MainForm : Form
 			// This fills the form's client size on the panel, so the rotated texture tiles across
 			// it.
 			oGraphics.FillRectangle(oBrush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+			oBrush.Dispose();
 			// 360 / 360 is integer 1, so the angle rises by 30 per frame. That gives 12 frames
 			// from 0 to 330, each followed by a 10 ms sleep on the calling thread.
 			Ang = (float) (Ang + 360 / 360 * 30);
 			System.Threading.Thread.Sleep(10);
 		}
+		rotIMA.Dispose();
+		oGraphics.Dispose();
 	}
 
 	private void SlideWipeEffect(System.Drawing.Bitmap orIMA1, System.Drawing.Bitmap orIMA2, System.Windows.Forms.Panel pic)
@@ -912,6 +932,12 @@ public sealed partial class MainForm : Form
 			}
 			System.Threading.Thread.Sleep(10);
 		}
+		// The loop ends when xUnit reaches the width, before that frame is drawn, so the last
+		// frame, the whole of oIMA1, is drawn here.
+		oGraphics.DrawImage(oIMA1, new System.Drawing.Rectangle(0, 0, oIMA1.Width, oIMA1.Height), new System.Drawing.Rectangle(0, 0, oIMA1.Width, oIMA1.Height), System.Drawing.GraphicsUnit.Pixel);
+		oGraphics.Dispose();
+		oIMA1.Dispose();
+		oIMA2.Dispose();
 	}
 
 	private void ShowSinglePanel(System.Windows.Forms.Panel pic)

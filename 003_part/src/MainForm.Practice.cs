@@ -182,7 +182,10 @@ public sealed partial class MainForm : Form
                 x += graphics.MeasureString(items[i], font).Width + 10;
             }
         }
-        panelContent.BackgroundImage = image;
+        using (panelContent.BackgroundImage)
+        {
+            panelContent.BackgroundImage = image;
+        }
     }
 
     private void DrawWordPuzzle(string line, Font font, int index)
@@ -202,7 +205,10 @@ public sealed partial class MainForm : Form
             graphics.Clear(Color.White);
             graphics.DrawString(line.Substring(index, 1), font, Brushes.Black, 0, 0);
         }
-        imagePanel.BackgroundImage = image;
+        using (imagePanel.BackgroundImage)
+        {
+            imagePanel.BackgroundImage = image;
+        }
     }
 
     /// <summary>
