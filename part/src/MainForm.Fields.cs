@@ -174,7 +174,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     internal System.Windows.Forms.Panel panelHelpBody;
     internal System.Windows.Forms.Label labelHelpBody;
 
-    // Practice state that MainForm.2.cs and MainForm.3.cs read and write.
+    // Practice state that MainForm.WordGlyphs.cs and MainForm.Puzzle.cs read and write.
     private List<GraphicsPath> glyphPaths = new List<GraphicsPath>();
     private FontFamily fontFamily;
     private float fontEmSize;
