@@ -18,7 +18,7 @@ public sealed partial class MainForm : Form
     /// Form Load: reads the practice data, puts the practice page on the form below the top bar,
     /// restores the hint setting and queues the page's transition for once the window is shown.
     /// </summary>
-    private void qe(object sender, EventArgs e)
+    private void OnFormLoad(object sender, EventArgs e)
     {
         practiceLines = File.ReadAllLines(DataPath("lines.txt"));
         codeEntries = new List<string>(File.ReadAllLines(DataPath("glyphs.txt")));
@@ -36,7 +36,7 @@ public sealed partial class MainForm : Form
     /// The ten mode buttons. buttonAdd chooses mode 0, whose name no button carries; each other
     /// button carries its mode's name as its text.
     /// </summary>
-    private void qn(object sender, EventArgs e)
+    private void OnModeClicked(object sender, EventArgs e)
     {
         Control[] modeButtons = { buttonAdd, buttonCancel, buttonBack, buttonClose, buttonRemove, buttonReset, buttonLoad, buttonSave, buttonStop, buttonStart };
         int mode = Array.IndexOf(modeButtons, sender);
@@ -56,20 +56,20 @@ public sealed partial class MainForm : Form
     /// <summary>
     /// retryTimer.Tick, started after a wrong answer: clears the answer for another try.
     /// </summary>
-    private void rd(object sender, EventArgs e)
+    private void OnRetryTimerTick(object sender, EventArgs e)
     {
         retryTimer.Stop();
         answerBox.Text = string.Empty;
     }
 
     // MouseDown, MouseMove and MouseUp of panelBackground move the borderless window.
-    private void ql(object sender, MouseEventArgs e)
+    private void OnTopBarMouseDown(object sender, MouseEventArgs e)
     {
         dragging = true;
         dragStart = e.Location;
     }
 
-    private void qm(object sender, MouseEventArgs e)
+    private void OnTopBarMouseMove(object sender, MouseEventArgs e)
     {
         if (dragging && e.Button == MouseButtons.Left)
         {
@@ -77,7 +77,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void qn(object sender, MouseEventArgs e)
+    private void OnTopBarMouseUp(object sender, MouseEventArgs e)
     {
         dragging = false;
     }

@@ -272,7 +272,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonCancel).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonCancel).TabIndex = 4;
         ((System.Windows.Forms.Control)buttonCancel).Text = StringResolver.ti(1980250845);
-        ((System.Windows.Forms.Control)buttonCancel).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonCancel).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonNext).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         ((System.Windows.Forms.Control)buttonNext).Location = new System.Drawing.Point(156, 35);
         ((System.Windows.Forms.Control)buttonNext).Name = StringResolver.ti(1980250862);
@@ -291,7 +291,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonRemove).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonRemove).TabIndex = 18;
         ((System.Windows.Forms.Control)buttonRemove).Text = StringResolver.ti(1980250770);
-        ((System.Windows.Forms.Control)buttonRemove).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonRemove).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonPrevious).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         ((System.Windows.Forms.Control)buttonPrevious).Location = new System.Drawing.Point(87, 35);
         ((System.Windows.Forms.Control)buttonPrevious).Name = StringResolver.ti(1980250799);
@@ -310,7 +310,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonAdd).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonAdd).TabIndex = 17;
         ((System.Windows.Forms.Control)buttonAdd).Text = StringResolver.ti(1980250317);
-        ((System.Windows.Forms.Control)buttonAdd).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonAdd).Click += new System.EventHandler(OnModeClicked);
         indexLabel.Font = new System.Drawing.Font(StringResolver.ti(1980251481), 20.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134);
         indexLabel.ForeColor = System.Drawing.Color.White;
         indexLabel.Location = new System.Drawing.Point(11, 3);
@@ -328,7 +328,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonStart).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonStart).TabIndex = 13;
         ((System.Windows.Forms.Control)buttonStart).Text = StringResolver.ti(1980249441);
-        ((System.Windows.Forms.Control)buttonStart).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonStart).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonStop).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonStop).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonStop.GlowColor = System.Drawing.Color.SandyBrown;
@@ -338,7 +338,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonStop).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonStop).TabIndex = 12;
         ((System.Windows.Forms.Control)buttonStop).Text = StringResolver.ti(1980249349);
-        ((System.Windows.Forms.Control)buttonStop).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonStop).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonSave).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonSave).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonSave.GlowColor = System.Drawing.Color.SandyBrown;
@@ -348,7 +348,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonSave).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonSave).TabIndex = 11;
         ((System.Windows.Forms.Control)buttonSave).Text = StringResolver.ti(1980249402);
-        ((System.Windows.Forms.Control)buttonSave).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonSave).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonLoad).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonLoad).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonLoad.GlowColor = System.Drawing.Color.SandyBrown;
@@ -358,7 +358,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonLoad).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonLoad).TabIndex = 10;
         ((System.Windows.Forms.Control)buttonLoad).Text = StringResolver.ti(1980249562);
-        ((System.Windows.Forms.Control)buttonLoad).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonLoad).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonReset).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonReset).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonReset.GlowColor = System.Drawing.Color.SandyBrown;
@@ -368,7 +368,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonReset).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonReset).TabIndex = 9;
         ((System.Windows.Forms.Control)buttonReset).Text = StringResolver.ti(1980249592);
-        ((System.Windows.Forms.Control)buttonReset).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonReset).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonClose).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonClose).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonClose.GlowColor = System.Drawing.Color.SandyBrown;
@@ -378,7 +378,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonClose).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonClose).TabIndex = 7;
         ((System.Windows.Forms.Control)buttonClose).Text = StringResolver.ti(1980249483);
-        ((System.Windows.Forms.Control)buttonClose).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonClose).Click += new System.EventHandler(OnModeClicked);
         ((System.Windows.Forms.Control)buttonBack).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)buttonBack).Font = new System.Drawing.Font(StringResolver.ti(1980251367), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
         buttonBack.GlowColor = System.Drawing.Color.SandyBrown;
@@ -388,7 +388,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         ((System.Windows.Forms.Control)buttonBack).Size = new System.Drawing.Size(93, 25);
         ((System.Windows.Forms.Control)buttonBack).TabIndex = 5;
         ((System.Windows.Forms.Control)buttonBack).Text = StringResolver.ti(1980249515);
-        ((System.Windows.Forms.Control)buttonBack).Click += new System.EventHandler(qn);
+        ((System.Windows.Forms.Control)buttonBack).Click += new System.EventHandler(OnModeClicked);
         labelFooterText.Font = new System.Drawing.Font(StringResolver.ti(1980251481), 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134);
         labelFooterText.ForeColor = System.Drawing.Color.Green;
         labelFooterText.Location = new System.Drawing.Point(256, 9);
@@ -431,7 +431,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         webBrowserPreview.Size = new System.Drawing.Size(958, 490);
         webBrowserPreview.TabIndex = 0;
         retryTimer.Interval = 200;
-        retryTimer.Tick += new System.EventHandler(rd);
+        retryTimer.Tick += new System.EventHandler(OnRetryTimerTick);
         panelDetails.Controls.Add((System.Windows.Forms.Control)buttonCheckUpdate);
         panelDetails.Controls.Add((System.Windows.Forms.Control)exportList);
         panelDetails.Controls.Add((System.Windows.Forms.Control)buttonMoveLeft);
@@ -1077,9 +1077,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         panelBackground.Size = new System.Drawing.Size(1000, 76);
         panelBackground.TabIndex = 13;
         panelBackground.Paint += new System.Windows.Forms.PaintEventHandler(ql);
-        panelBackground.MouseMove += new System.Windows.Forms.MouseEventHandler(qm);
-        panelBackground.MouseDown += new System.Windows.Forms.MouseEventHandler(ql);
-        panelBackground.MouseUp += new System.Windows.Forms.MouseEventHandler(qn);
+        panelBackground.MouseMove += new System.Windows.Forms.MouseEventHandler(OnTopBarMouseMove);
+        panelBackground.MouseDown += new System.Windows.Forms.MouseEventHandler(OnTopBarMouseDown);
+        panelBackground.MouseUp += new System.Windows.Forms.MouseEventHandler(OnTopBarMouseUp);
         exportList.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         exportList.sf(System.Drawing.Color.White);
         exportList.Controls.Add((System.Windows.Forms.Control)archiveStore);
@@ -1782,7 +1782,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         this.Name = StringResolver.ti(1980246853);
         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = StringResolver.ti(1980246865);
-        Load += new System.EventHandler(qe);
+        Load += new System.EventHandler(OnFormLoad);
         this.Paint += new System.Windows.Forms.PaintEventHandler(qe);
         this.MouseClick += new System.Windows.Forms.MouseEventHandler(qh);
         this.MouseEnter += new System.EventHandler(qz);
