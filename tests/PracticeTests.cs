@@ -36,7 +36,7 @@ public class PracticeTests
 
     private static Button ModeButton(MainForm form, int mode)
     {
-        Button[] buttons = { form.buttonAdd, form.buttonCancel, form.buttonBack, form.buttonClose, form.buttonRemove, form.buttonReset, form.buttonLoad, form.buttonSave, form.buttonStop, form.buttonStart };
+        Button[] buttons = { form.buttonMode0, form.buttonMode1, form.buttonMode2, form.buttonMode3, form.buttonMode4, form.buttonMode5, form.buttonMode6, form.buttonMode7, form.buttonMode8, form.buttonMode9 };
         return buttons[mode];
     }
 
@@ -71,11 +71,11 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            Assert.Same(form, form.panelTop.Parent);
-            Assert.True(form.panelTop.Visible);
-            Assert.Equal(form.panelBackground.Bottom, form.panelTop.Top);
+            Assert.Same(form, form.panelPractice.Parent);
+            Assert.True(form.panelPractice.Visible);
+            Assert.Equal(form.panelTopBar.Bottom, form.panelPractice.Top);
             Assert.False(form.overlayPanel.Visible);
-            Assert.True(form.checkBoxOption.Checked);
+            Assert.True(form.checkBoxShowHints.Checked);
         });
     }
 
@@ -84,9 +84,9 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            form.buttonAdd.PerformClick();
-            Assert.Equal(StringResolver.Resolve(1980244629) + "  ", form.indexLabel.Text);
-            Assert.Equal("G", form.labelTitle.Text);
+            form.buttonMode0.PerformClick();
+            Assert.Equal(StringResolver.Resolve(1980244629) + "  ", form.modeLabel.Text);
+            Assert.Equal("G", form.answerLabel.Text);
             Assert.Equal("王一五戋", form.detailLabel.Text);
 
             TextWriter console = Console.Out;
@@ -100,7 +100,7 @@ public class PracticeTests
             {
                 Console.SetOut(console);
             }
-            Assert.Equal("F", form.labelTitle.Text);
+            Assert.Equal("F", form.answerLabel.Text);
             Assert.Equal("土士二干十寸雨", form.detailLabel.Text);
             Assert.Equal("F", spoken.ToString().Trim());
         });
@@ -116,8 +116,8 @@ public class PracticeTests
         WithForm(form =>
         {
             ModeButton(form, mode).PerformClick();
-            Assert.Equal(ModeButton(form, mode).Text + "  ", form.indexLabel.Text);
-            Assert.Equal(code, form.labelTitle.Text);
+            Assert.Equal(ModeButton(form, mode).Text + "  ", form.modeLabel.Text);
+            Assert.Equal(code, form.answerLabel.Text);
             Assert.NotEqual(string.Empty, form.detailLabel.Text);
             Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 0);
         });
@@ -132,7 +132,7 @@ public class PracticeTests
         WithForm(form =>
         {
             ModeButton(form, mode).PerformClick();
-            Assert.Equal(code, form.labelTitle.Text);
+            Assert.Equal(code, form.answerLabel.Text);
             Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 50);
         });
     }
@@ -145,7 +145,7 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            form.buttonSave.PerformClick();
+            form.buttonMode7.PerformClick();
             typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { form.imagePanel, word, new List<string>(highl) });
             Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 50);
@@ -157,9 +157,9 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            form.buttonCancel.PerformClick();
+            form.buttonMode1.PerformClick();
             form.answerBox.Text = "XXXX";
-            Assert.Equal("TRNT", form.labelTitle.Text);
+            Assert.Equal("TRNT", form.answerLabel.Text);
             Assert.True(form.retryTimer.Enabled);
             Stopwatch clock = Stopwatch.StartNew();
             while (form.answerBox.Text != string.Empty && clock.ElapsedMilliseconds < 5000)
@@ -171,17 +171,17 @@ public class PracticeTests
             Assert.False(form.retryTimer.Enabled);
 
             form.answerBox.Text = "trnt";
-            Assert.Equal("JGHU", form.labelTitle.Text);
-            form.buttonSave.PerformClick();
+            Assert.Equal("JGHU", form.answerLabel.Text);
+            form.buttonMode7.PerformClick();
             form.answerBox.Text = "trwu";
-            Assert.Equal("KHLG", form.labelTitle.Text);
-            form.buttonCancel.PerformClick();
-            Assert.Equal("JGHU", form.labelTitle.Text);
+            Assert.Equal("KHLG", form.answerLabel.Text);
+            form.buttonMode1.PerformClick();
+            Assert.Equal("JGHU", form.answerLabel.Text);
 
             // A code shorter than four letters waits for the hidden confirming key.
-            form.buttonRemove.PerformClick();
+            form.buttonMode4.PerformClick();
             form.answerBox.Text = "q";
-            Assert.Equal("Q", form.labelTitle.Text);
+            Assert.Equal("Q", form.answerLabel.Text);
             Assert.False(form.retryTimer.Enabled);
         });
     }
@@ -192,24 +192,24 @@ public class PracticeTests
         WithForm(form =>
         {
             // The left arrow (buttonPrevious) steps back and the right one (buttonNext) forward.
-            form.buttonCancel.PerformClick();
+            form.buttonMode1.PerformClick();
             form.buttonPrevious.PerformClick();
-            Assert.Equal("TRNT", form.labelTitle.Text);
+            Assert.Equal("TRNT", form.answerLabel.Text);
             for (int i = 0; i < 4; i++)
             {
                 form.buttonNext.PerformClick();
             }
-            Assert.Equal("RQYY", form.labelTitle.Text);
+            Assert.Equal("RQYY", form.answerLabel.Text);
 
-            form.buttonSave.PerformClick();
+            form.buttonMode7.PerformClick();
             for (int i = 0; i < 4; i++)
             {
                 form.buttonNext.PerformClick();
             }
-            Assert.Equal("AAWW", form.labelTitle.Text);
+            Assert.Equal("AAWW", form.answerLabel.Text);
 
-            form.buttonCancel.PerformClick();
-            Assert.Equal("RQYY", form.labelTitle.Text);
+            form.buttonMode1.PerformClick();
+            Assert.Equal("RQYY", form.answerLabel.Text);
         });
     }
 
@@ -218,15 +218,15 @@ public class PracticeTests
     {
         WithForm(form =>
         {
-            form.checkBoxOption.Checked = false;
-            Assert.False(form.labelTitle.Visible);
+            form.checkBoxShowHints.Checked = false;
+            Assert.False(form.answerLabel.Visible);
             Assert.False(form.detailLabel.Visible);
         });
         WithForm(form =>
         {
-            Assert.False(form.checkBoxOption.Checked);
+            Assert.False(form.checkBoxShowHints.Checked);
             Assert.False(form.hintCaption.Visible);
-            form.checkBoxOption.Checked = true;
+            form.checkBoxShowHints.Checked = true;
             Assert.True(form.hintCaption.Visible);
         }, keepSettings: true);
     }
@@ -243,13 +243,13 @@ public class PracticeTests
         WithForm(form =>
         {
             Point start = form.Location;
-            Mouse(form.panelBackground, "OnMouseDown", MouseButtons.Left, 10, 10);
-            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.Left, 40, 30);
+            Mouse(form.panelTopBar, "OnMouseDown", MouseButtons.Left, 10, 10);
+            Mouse(form.panelTopBar, "OnMouseMove", MouseButtons.Left, 40, 30);
             Assert.Equal(new Point(start.X + 30, start.Y + 20), form.Location);
 
-            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.None, 60, 60);
-            Mouse(form.panelBackground, "OnMouseUp", MouseButtons.Left, 40, 30);
-            Mouse(form.panelBackground, "OnMouseMove", MouseButtons.Left, 80, 80);
+            Mouse(form.panelTopBar, "OnMouseMove", MouseButtons.None, 60, 60);
+            Mouse(form.panelTopBar, "OnMouseUp", MouseButtons.Left, 40, 30);
+            Mouse(form.panelTopBar, "OnMouseMove", MouseButtons.Left, 80, 80);
             Assert.Equal(new Point(start.X + 30, start.Y + 20), form.Location);
         });
     }

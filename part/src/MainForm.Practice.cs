@@ -21,33 +21,33 @@ public sealed partial class MainForm : Form
     private void OnFormLoad(object sender, EventArgs e)
     {
         practiceLines = File.ReadAllLines(DataPath("lines.txt"));
-        codeEntries = new List<string>(File.ReadAllLines(DataPath("glyphs.txt")));
-        secondaryFont = new Font(answerBox.Font.FontFamily, 36f);
+        glyphEntries = new List<string>(File.ReadAllLines(DataPath("glyphs.txt")));
+        puzzleFont = new Font(answerBox.Font.FontFamily, 36f);
 
-        // panelTop lies in a page of tabControlMain, which stays hidden.
-        Controls.Add(panelTop);
-        panelTop.Top = panelBackground.Bottom;
+        // panelPractice lies in a page of tabControlMain, which stays hidden.
+        Controls.Add(panelPractice);
+        panelPractice.Top = panelTopBar.Bottom;
 
-        checkBoxOption.Checked = ReadSetting(checkBoxOption.Text) != "1";
-        BeginInvoke(new MethodInvoker(() => ShowSinglePanel(panelTop)));
+        checkBoxShowHints.Checked = ReadSetting(checkBoxShowHints.Text) != "1";
+        BeginInvoke(new MethodInvoker(() => ShowSinglePanel(panelPractice)));
     }
 
     /// <summary>
-    /// The ten mode buttons. buttonAdd chooses mode 0, whose name no button carries; each other
+    /// The ten mode buttons. buttonMode0 chooses mode 0, whose name no button carries; each other
     /// button carries its mode's name as its text.
     /// </summary>
     private void OnModeClicked(object sender, EventArgs e)
     {
-        Control[] modeButtons = { buttonAdd, buttonCancel, buttonBack, buttonClose, buttonRemove, buttonReset, buttonLoad, buttonSave, buttonStop, buttonStart };
+        Control[] modeButtons = { buttonMode0, buttonMode1, buttonMode2, buttonMode3, buttonMode4, buttonMode5, buttonMode6, buttonMode7, buttonMode8, buttonMode9 };
         int mode = Array.IndexOf(modeButtons, sender);
 
-        indexLabel.Text = (mode == 0 ? StringResolver.Resolve(1980244629) : modeButtons[mode].Text) + "  ";
+        modeLabel.Text = (mode == 0 ? StringResolver.Resolve(1980244629) : modeButtons[mode].Text) + "  ";
         gameMode = mode == 0 ? 5 : mode <= 6 ? 0 : mode - 5;
         CurrentWord = practiceLines[mode];
         pageKeys = new List<string>(CurrentWord.Split(' '));
 
         int saved;
-        int.TryParse(ReadSetting(indexLabel.Text), out saved);
+        int.TryParse(ReadSetting(modeLabel.Text), out saved);
         int count = gameMode >= 2 && gameMode <= 4 ? pageKeys.Count : CurrentWord.Length;
         currentIndex = Math.Max(0, Math.Min(saved, count - 1));
         RefreshPuzzle();
@@ -62,7 +62,7 @@ public sealed partial class MainForm : Form
         answerBox.Text = string.Empty;
     }
 
-    // MouseDown, MouseMove and MouseUp of panelBackground move the borderless window.
+    // MouseDown, MouseMove and MouseUp of panelTopBar move the borderless window.
     private void OnTopBarMouseDown(object sender, MouseEventArgs e)
     {
         dragging = true;
@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
         List<string> highl = new List<string>();
         foreach (char c in shown)
         {
-            highl.Add(LookupCodeValue(c.ToString()));
+            highl.Add(LookupFilledSubpaths(c.ToString()));
         }
 
         if (word.Length == 2)

@@ -47,9 +47,9 @@ public sealed partial class MainForm : Form
 		originGraphicsPath.AddString(displayText.Substring(0, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		GraphicsPathIterator graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
 		
-		// currentPage and glyphBounds are overwritten for each glyph, so after the call they
+		// glyphSubpathCount and glyphBounds are overwritten for each glyph, so after the call they
 		// describe only the last character.
-		this.currentPage = graphicsPathIterator.SubpathCount;
+		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
 		
 		bool isClosed = true;
@@ -121,7 +121,7 @@ public sealed partial class MainForm : Form
 		originGraphicsPath = new GraphicsPath();
 		originGraphicsPath.AddString(displayText.Substring(1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.currentPage = graphicsPathIterator.SubpathCount;
+		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
 
 		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
@@ -205,7 +205,7 @@ public sealed partial class MainForm : Form
 		originGraphicsPath = new GraphicsPath();
 		originGraphicsPath.AddString(displayText.Substring(2, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.currentPage = graphicsPathIterator.SubpathCount;
+		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
 
 		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
@@ -286,7 +286,7 @@ public sealed partial class MainForm : Form
 		originGraphicsPath = new GraphicsPath();
 		originGraphicsPath.AddString(displayText.Substring(displayText.Length - 1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.currentPage = graphicsPathIterator.SubpathCount;
+		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
 
 		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
@@ -375,17 +375,17 @@ public sealed partial class MainForm : Form
 	/// anywhere, or an empty string when no entry does. A matching entry without a comma throws
 	/// IndexOutOfRangeException.
 	/// </summary>
-	private string LookupCodeValue(string replayLabel)
+	private string LookupFilledSubpaths(string replayLabel)
 	{
 		string filePath = string.Empty;
 		
-		for (int i = 0; i <this.codeEntries.Count; i++)
+		for (int i = 0; i <this.glyphEntries.Count; i++)
 		{
-			if (codeEntries[i].IndexOf(replayLabel) >= 0)
+			if (glyphEntries[i].IndexOf(replayLabel) >= 0)
 			{
 				string[] stringArray;
 				char[] delimiter = {','};
-				string str = codeEntries[i];
+				string str = glyphEntries[i];
 				stringArray = str.Split(delimiter);
 				filePath = stringArray[1];
 			}
@@ -429,9 +429,9 @@ public sealed partial class MainForm : Form
 					this.currentIndex = this.pageKeys.Count - 1;
 				}
 			}
-			// The position is stored under the index label's text, so each label keeps its own
+			// The position is stored under the mode label's text, so each mode keeps its own
 			// saved index.
-			this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+			this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 			RefreshPuzzle();
 		}
 		catch (Exception ex)
@@ -458,7 +458,7 @@ public sealed partial class MainForm : Form
 			{
 				this.currentIndex = 0;
 			}
-			this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+			this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 			RefreshPuzzle();
 		}
 		catch (Exception ex)
@@ -470,14 +470,14 @@ public sealed partial class MainForm : Form
 	private void SpeakLetter(string letter)
 	{
 		// Only the first character is spoken, and an empty string throws.
-		this.settingsStore.Speak(letter.Substring(0, 1));
+		this.speechView.Speak(letter.Substring(0, 1));
 	}
 
 	private void RefreshPuzzle()
 	{
 		// The label is expected to carry two trailing characters that are cut off before matching
 		// against the mode names. A label shorter than two characters throws.
-		string recogAns = this.indexLabel.Text.Substring(0, this.indexLabel.Text.Length-2);
+		string recogAns = this.modeLabel.Text.Substring(0, this.modeLabel.Text.Length-2);
 
 		this.answerBox.Text = string.Empty;
 		this.detailLabel.Text = string.Empty;
@@ -501,10 +501,10 @@ public sealed partial class MainForm : Form
 		switch (Array.IndexOf(modeNames, recogAns))
 		{
 			case 0:
-				this.DrawWordPuzzle(this.CurrentWord, this.secondaryFont, this.currentIndex);
+				this.DrawWordPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
 				
-				this.labelTitle.Text = this.GetWordsForLetter(this.CurrentWord.Substring(this.currentIndex, 1));
-				this.detailLabel.Text = this.GetWordDetail(this.labelTitle.Text);
+				this.answerLabel.Text = this.GetWordsForLetter(this.CurrentWord.Substring(this.currentIndex, 1));
+				this.detailLabel.Text = this.GetWordDetail(this.answerLabel.Text);
 				
 				// A blank white bitmap replaces the image panel background, so no picture from
 				// another mode stays visible.
@@ -522,52 +522,52 @@ public sealed partial class MainForm : Form
 			case 1:
 			case 2:
 			case 3:
-				this.DrawLetterPuzzle(this.CurrentWord, this.secondaryFont, this.currentIndex);
+				this.DrawLetterPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
 				this.LoadLetterCodes(this.CurrentWord.Substring(this.currentIndex, 1));
 				
-				this.labelTitle.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 0).ToUpper();
+				this.answerLabel.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 0).ToUpper();
 				this.detailLabel.Text = this.GetLetterDetail(this.CurrentWord.Substring(this.currentIndex, 1));
 				break;
 			case 4:
-				this.DrawLetterPuzzle(this.CurrentWord, this.secondaryFont, this.currentIndex);
+				this.DrawLetterPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
 				this.LoadLetterCodes(this.CurrentWord.Substring(this.currentIndex, 1));
 				
-				this.labelTitle.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 1).ToUpper();
+				this.answerLabel.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 1).ToUpper();
 				this.detailLabel.Text = this.GetLetterDetail(this.CurrentWord.Substring(this.currentIndex, 1));
 				break;
 			case 5:
-				this.DrawLetterPuzzle(this.CurrentWord, this.secondaryFont, this.currentIndex);
+				this.DrawLetterPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
 				this.LoadLetterCodes(this.CurrentWord.Substring(this.currentIndex, 1));
 				
-				this.labelTitle.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 2).ToUpper();
+				this.answerLabel.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 2).ToUpper();
 				this.detailLabel.Text = this.GetLetterDetail(this.CurrentWord.Substring(this.currentIndex, 1));
 				break;
 			case 6:
-				this.DrawLetterPuzzle(this.CurrentWord, this.secondaryFont, this.currentIndex);
+				this.DrawLetterPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
 				this.LoadLetterCodes(this.CurrentWord.Substring(this.currentIndex, 1));
 				
-				this.labelTitle.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 3).ToUpper();
+				this.answerLabel.Text = this.GetLetterCode(this.CurrentWord.Substring(this.currentIndex, 1), 3).ToUpper();
 				this.detailLabel.Text = this.GetLetterDetail(this.CurrentWord.Substring(this.currentIndex, 1));
 				break;
 			case 7:
-				this.DrawCodePuzzle(this.pageKeys, this.secondaryFont, this.currentIndex);
+				this.DrawCodePuzzle(this.pageKeys, this.puzzleFont, this.currentIndex);
 				this.LoadCodeEntry(this.pageKeys[this.currentIndex]);
 				
-				this.labelTitle.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
+				this.answerLabel.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
 				this.detailLabel.Text = StringResolver.Resolve(1980244640);
 				break;
 			case 8:
-				this.DrawCodePuzzle(this.pageKeys, this.secondaryFont, this.currentIndex);
+				this.DrawCodePuzzle(this.pageKeys, this.puzzleFont, this.currentIndex);
 				this.LoadCodeEntry(this.pageKeys[this.currentIndex]);
 				
-				this.labelTitle.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
+				this.answerLabel.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
 				this.detailLabel.Text = StringResolver.Resolve(1980243307);
 				break;
 			case 9:
-				this.DrawCodePuzzle(this.pageKeys, this.secondaryFont, this.currentIndex);
+				this.DrawCodePuzzle(this.pageKeys, this.puzzleFont, this.currentIndex);
 				this.LoadCodeEntry(this.pageKeys[this.currentIndex]);
 				
-				this.labelTitle.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
+				this.answerLabel.Text = this.GetCodeAnswer(this.pageKeys[this.currentIndex]).ToUpper();
 				this.detailLabel.Text = StringResolver.Resolve(1980243240);
 				break;
 			default:
@@ -581,25 +581,25 @@ public sealed partial class MainForm : Form
 	{
 		try
 		{
-			if (this.checkBoxOption.Checked)
+			if (this.checkBoxShowHints.Checked)
 			{
 				this.hintCaption.Visible = true;
-				this.labelTitle.Visible = true;
+				this.answerLabel.Visible = true;
 				this.detailLabel.Visible = true;
 			}
 			else
 			{
 				this.hintCaption.Visible = false;
-				this.labelTitle.Visible = false;
+				this.answerLabel.Visible = false;
 				this.detailLabel.Visible = false;
 			}
 			// The stored value is inverted: 0 means hints are shown and 1 means they are hidden.
 			int CheckOptionValue = 1;
-			if (this.checkBoxOption.Checked)
+			if (this.checkBoxShowHints.Checked)
 			{
 				CheckOptionValue = 0;
 			}
-			this.SaveSetting(this.checkBoxOption.Text, CheckOptionValue.ToString());
+			this.SaveSetting(this.checkBoxShowHints.Text, CheckOptionValue.ToString());
 		}
 		catch
 		{
@@ -620,18 +620,18 @@ public sealed partial class MainForm : Form
 				return;
 			}
 			
-			// The title holds space-separated accepted answers. The typed text, trimmed and
+			// The answer label holds space-separated accepted answers. The typed text, trimmed and
 			// upper-cased, must equal one of them exactly.
-			string[] sp = this.labelTitle.Text.Split(' ');
+			string[] sp = this.answerLabel.Text.Split(' ');
 			string inputstr = this.answerBox.Text.ToUpper().Trim();
 			string endstr = this.answerBox.Text.Substring(this.answerBox.Text.Length - 1, 1);
 			
 			
 			if (this.gameMode == 5)
 			{
-				// In mode 5 the whole answer must match the title ignoring case, and an empty
-				// title accepts any input. The index is not saved in this mode.
-				if (this.answerBox.Text.Trim().ToUpper() == this.labelTitle.Text.Trim().ToUpper() || this.labelTitle.Text.Trim() == string.Empty)
+				// In mode 5 the whole answer must match the answer label ignoring case, and an
+				// empty answer label accepts any input. The index is not saved in this mode.
+				if (this.answerBox.Text.Trim().ToUpper() == this.answerLabel.Text.Trim().ToUpper() || this.answerLabel.Text.Trim() == string.Empty)
 				{
 					if (this.currentIndex < this.CurrentWord.Length - 1)
 					{
@@ -642,11 +642,11 @@ public sealed partial class MainForm : Form
 						this.currentIndex = this.CurrentWord.Length - 1;
 					}
 					RefreshPuzzle();
-					// This overrides the detail text that RefreshPuzzle set, using the new title.
-					this.detailLabel.Text = this.GetWordDetail(this.labelTitle.Text);
-					if (this.labelTitle.Text.Trim().Length>0)
+					// This overrides the detail text that RefreshPuzzle set, using the new answer label.
+					this.detailLabel.Text = this.GetWordDetail(this.answerLabel.Text);
+					if (this.answerLabel.Text.Trim().Length>0)
 					{
-						SpeakLetter( this.labelTitle.Text.Trim().Substring(0,1));
+						SpeakLetter( this.answerLabel.Text.Trim().Substring(0,1));
 					}
 				}
 				return;
@@ -655,12 +655,12 @@ public sealed partial class MainForm : Form
 			{
 				// Answers of four or more characters are checked at once. Shorter ones are checked
 				// only when the last typed character, taken before trimming, equals the resolved
-				// string, unless the title is empty.
+				// string, unless the answer label is empty.
 				if (inputstr.Length >= 4)
 				{
 					for (int i = 0; i < sp.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.labelTitle.Text.Trim() == string.Empty)
+						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.CurrentWord.Length - 1)
 							{
@@ -671,7 +671,7 @@ public sealed partial class MainForm : Form
 								this.currentIndex = this.CurrentWord.Length - 1;
 							}
 							RefreshPuzzle();
-							this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+							this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 							return;
 							
 						}
@@ -681,7 +681,7 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					if (endstr != StringResolver.Resolve(1980247431) && this.labelTitle.Text.Trim() != string.Empty)
+					if (endstr != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
 					{
 						return;
 					}
@@ -690,7 +690,7 @@ public sealed partial class MainForm : Form
 					
 					for (int i = 0; i <sp.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.labelTitle.Text.Trim() == string.Empty)
+						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.CurrentWord.Length - 1)
 							{
@@ -701,7 +701,7 @@ public sealed partial class MainForm : Form
 								this.currentIndex = this.CurrentWord.Length - 1;
 							}
 							RefreshPuzzle();
-							this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+							this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 							return;
 						}
 					}
@@ -716,7 +716,7 @@ public sealed partial class MainForm : Form
 				{
 					for (int i = 0; i <sp.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.labelTitle.Text.Trim() == string.Empty)
+						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.pageKeys.Count - 1)
 							{
@@ -727,7 +727,7 @@ public sealed partial class MainForm : Form
 								this.currentIndex = this.pageKeys.Count - 1;
 							}
 							RefreshPuzzle();
-							this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+							this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 							return;
 						}
 					}
@@ -735,13 +735,13 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					if (endstr != StringResolver.Resolve(1980247431) && this.labelTitle.Text.Trim() != string.Empty)
+					if (endstr != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
 					{
 						return;
 					}
 					for (int i = 0; i <sp.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.labelTitle.Text.Trim() == string.Empty)
+						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.pageKeys.Count - 1)
 							{
@@ -752,7 +752,7 @@ public sealed partial class MainForm : Form
 								this.currentIndex = this.pageKeys.Count - 1;
 							}
 							RefreshPuzzle();
-							this.SaveSetting(this.indexLabel.Text, this.currentIndex.ToString());
+							this.SaveSetting(this.modeLabel.Text, this.currentIndex.ToString());
 							return;
 						}
 					}
@@ -944,7 +944,7 @@ public sealed partial class MainForm : Form
 	{
 		// All eight panels are hidden and their background images dropped before the transition,
 		// so only the target panel shows afterwards.
-		panelTop.Visible = false;
+		panelPractice.Visible = false;
 		panelSidebar.Visible = false;
 		panelToolbar.Visible = false;
 		panelDetails.Visible = false;
@@ -953,7 +953,7 @@ public sealed partial class MainForm : Form
 		panelLog.Visible = false;
 		panelHelp.Visible = false;
 
-		panelTop.BackgroundImage = null;
+		panelPractice.BackgroundImage = null;
 		panelSidebar.BackgroundImage = null;
 		panelToolbar.BackgroundImage = null;
 		panelDetails.BackgroundImage = null;

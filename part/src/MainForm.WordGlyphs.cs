@@ -45,9 +45,9 @@ public sealed partial class MainForm : Form
         p1.AddString(textS.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
         System.Drawing.Drawing2D.GraphicsPathIterator p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        // currentPage and glyphBounds are overwritten for each digit, so after the method they
+        // glyphSubpathCount and glyphBounds are overwritten for each digit, so after the method they
         // describe the last digit only.
-        currentPage = p1i.SubpathCount;
+        glyphSubpathCount = p1i.SubpathCount;
         glyphBounds = Rectangle.Round(p1.GetBounds());
 
         bool bo = true;
@@ -231,7 +231,7 @@ public sealed partial class MainForm : Form
             // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
             p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-            currentPage = p1i.SubpathCount;
+            glyphSubpathCount = p1i.SubpathCount;
             glyphBounds = Rectangle.Round(p1.GetBounds());
 
             for (int j = 0; j < p1i.SubpathCount; j++)
@@ -438,7 +438,7 @@ public sealed partial class MainForm : Form
         p1.AddString(textS.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
         System.Drawing.Drawing2D.GraphicsPathIterator p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        currentPage = p1i.SubpathCount;
+        glyphSubpathCount = p1i.SubpathCount;
         glyphBounds = Rectangle.Round(p1.GetBounds());
 
         bool bo = true;
@@ -537,7 +537,7 @@ public sealed partial class MainForm : Form
         // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
         p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        currentPage = p1i.SubpathCount;
+        glyphSubpathCount = p1i.SubpathCount;
         glyphBounds = Rectangle.Round(p1.GetBounds());
 
         for (int j = 0; j < p1i.SubpathCount; j++)
@@ -654,7 +654,7 @@ public sealed partial class MainForm : Form
         // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
         p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        currentPage = p1i.SubpathCount;
+        glyphSubpathCount = p1i.SubpathCount;
         glyphBounds = Rectangle.Round(p1.GetBounds());
 
         for (int j = 0; j < p1i.SubpathCount; j++)
