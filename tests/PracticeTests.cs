@@ -141,13 +141,13 @@ public class PracticeTests
     [InlineData("DrawTwoGlyphs", "工人", new[] { "0" })]
     [InlineData("DrawTwoGlyphs", "工人", new[] { "", "0" })]
     [InlineData("DrawThreeGlyphs", "工人工", new[] { "", "", "0" })]
-    public void ARootGroupWithoutASecondGroupIsFilledToo(string method, string word, string[] highl)
+    public void ARootGroupWithoutASecondGroupIsFilledToo(string method, string word, string[] highlights)
     {
         WithForm(form =>
         {
             form.buttonMode7.PerformClick();
             typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { form.imagePanel, word, new List<string>(highl) });
+                .Invoke(form, new object[] { form.imagePanel, word, new List<string>(highlights) });
             Assert.True(FilledPixels(form.imagePanel.BackgroundImage) > 50);
         });
     }

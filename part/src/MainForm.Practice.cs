@@ -224,23 +224,23 @@ public sealed partial class MainForm : Form
 
         string word = keys[index];
         string shown = word.Length > 4 ? word.Substring(0, 3) + word.Substring(word.Length - 1) : word;
-        List<string> highl = new List<string>();
+        List<string> highlights = new List<string>();
         foreach (char c in shown)
         {
-            highl.Add(LookupFilledSubpaths(c.ToString()));
+            highlights.Add(LookupFilledSubpaths(c.ToString()));
         }
 
         if (word.Length == 2)
         {
-            DrawTwoGlyphs(imagePanel, word, highl);
+            DrawTwoGlyphs(imagePanel, word, highlights);
         }
         else if (word.Length == 3)
         {
-            DrawThreeGlyphs(imagePanel, word, highl);
+            DrawThreeGlyphs(imagePanel, word, highlights);
         }
         else
         {
-            DrawLetterGlyphs(imagePanel, word, highl);
+            DrawLetterGlyphs(imagePanel, word, highlights);
         }
     }
 

@@ -10,18 +10,18 @@ public sealed partial class MainForm : Form
 {
 	/// <summary>
 	/// Draws four glyphs side by side into a new bitmap that becomes the panel background:
-	/// characters 0, 1 and 2 of displayText, then its last character. displayText needs at least
+	/// characters 0, 1 and 2 of word, then its last character. word needs at least
 	/// three characters or Substring throws; with exactly three, the fourth cell repeats the third.
-	/// lookupParameters[n] picks which subpaths of glyph n are filled black, and a missing entry
+	/// highlights[n] picks which subpaths of glyph n are filled black, and a missing entry
 	/// leaves that glyph as an outline only.
 	/// </summary>
-	private void DrawLetterGlyphs(Panel pnlDisplay, string displayText, List<string> lookupParameters)
+	private void DrawLetterGlyphs(Panel panel, string word, List<string> highlights)
 	{
 		Graphics graphics;
 		Pen pen;
 		Image image;
 
-		graphics = pnlDisplay.CreateGraphics();
+		graphics = panel.CreateGraphics();
 		
 		graphics.Clear(Color.White);
 		graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -30,7 +30,7 @@ public sealed partial class MainForm : Form
 		pen = new Pen(Color.FromArgb(255, Color.Black));
 		// The panel surface is only cleared here. All drawing goes to this bitmap, which is shown
 		// through BackgroundImage at the end.
-		image = new Bitmap(pnlDisplay.Width, pnlDisplay.Height);
+		image = new Bitmap(panel.Width, panel.Height);
 		graphics.Dispose();
 		graphics = Graphics.FromImage(image);
 		graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -39,74 +39,74 @@ public sealed partial class MainForm : Form
 		pen.Alignment = PenAlignment.Center;
 		
 		this.glyphPaths.Clear();
-		GraphicsPath originGraphicsPath;
-		originGraphicsPath = new GraphicsPath();
+		GraphicsPath glyphPath;
+		glyphPath = new GraphicsPath();
 		
 		// AddString takes the size in pixels, so the point size is scaled by 96/72 and truncated;
 		// 36 pt gives 48 px.
-		originGraphicsPath.AddString(displayText.Substring(0, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
-		GraphicsPathIterator graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
+		glyphPath.AddString(word.Substring(0, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		GraphicsPathIterator subpathIterator = new GraphicsPathIterator(glyphPath);
 		
 		// glyphSubpathCount and glyphBounds are overwritten for each glyph, so after the call they
 		// describe only the last character.
-		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
-		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
+		this.glyphSubpathCount = subpathIterator.SubpathCount;
+		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 		
 		bool isClosed = true;
-		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
+		for (int i = 0; i <subpathIterator.SubpathCount; i++)
 		{
-			GraphicsPath sourcePath = new GraphicsPath();
-			graphicsPathIterator.NextSubpath(sourcePath, out isClosed);
-			this.glyphPaths.Add(sourcePath);
+			GraphicsPath subpath = new GraphicsPath();
+			subpathIterator.NextSubpath(subpath, out isClosed);
+			this.glyphPaths.Add(subpath);
 		}
 
-		GraphicsPath graphicsPath = new GraphicsPath();
+		GraphicsPath outline = new GraphicsPath();
 		GraphicsPath fillPath = new GraphicsPath();
 		GraphicsPath clonePath = new GraphicsPath();
 		
-		List<string> listTexts = new List<string>();
+		List<string> groups = new List<string>();
 
-		PointF[] dstPoints;
+		PointF[] points;
 		byte[] types;
-		GraphicsPath myPath;
-		int depth2 = 2;
+		GraphicsPath shiftedPath;
+		int maxGroups = 2;
 
-		if (lookupParameters.Count >= 1)
+		if (highlights.Count >= 1)
 		{
-			string[] lookupArray = lookupParameters[0].Split('|');
-			for (int n = 0; n < lookupArray.Length; n++)
+			string[] groupTexts = highlights[0].Split('|');
+			for (int n = 0; n < groupTexts.Length; n++)
 			{
-				 listTexts.Add(lookupArray[n]);
+				 groups.Add(groupTexts[n]);
 			}
 		}
 
-		foreach (GraphicsPath w in this.glyphPaths)
+		foreach (GraphicsPath path in this.glyphPaths)
 		{
-			graphicsPath.AddPath(w, true);
+			outline.AddPath(path, true);
 		}
 
-		graphics.DrawPath(pen, graphicsPath);
+		graphics.DrawPath(pen, outline);
 		// The white fill comes after the outline and before the black parts, so the selected
 		// subpaths are painted over the white interior.
-		graphics.FillPath(Brushes.White, graphicsPath);
+		graphics.FillPath(Brushes.White, outline);
 
-		if (listTexts.Count >= 1 && depth2 >= 1)
+		if (groups.Count >= 1 && maxGroups >= 1)
 		{
 			// Only the text before the first '|' is used. It is a '-'-separated list of subpath
 			// indexes: "0-2" fills subpaths 0 and 2. Pieces that are not integers are skipped, but
 			// an index at or past the glyph's subpath count throws.
-			string[] lookupArray = listTexts[0].Split('-');
-			for (int k = 0; k < lookupArray.Length; k++)
+			string[] indexTexts = groups[0].Split('-');
+			for (int k = 0; k < indexTexts.Length; k++)
 			{
-				int lookupValue = -1;
-				if (int.TryParse(lookupArray[k], out lookupValue))
+				int index = -1;
+				if (int.TryParse(indexTexts[k], out index))
 				{
-					clonePath = (GraphicsPath)this.glyphPaths[lookupValue].Clone();
-					dstPoints = clonePath.PathPoints;
+					clonePath = (GraphicsPath)this.glyphPaths[index].Clone();
+					points = clonePath.PathPoints;
 					types = clonePath.PathTypes;
-					myPath = new GraphicsPath(dstPoints, types);
-					fillPath.AddPath(myPath, true);
-					myPath.Dispose();
+					shiftedPath = new GraphicsPath(points, types);
+					fillPath.AddPath(shiftedPath, true);
+					shiftedPath.Dispose();
 				}
 			}
 		}
@@ -116,80 +116,80 @@ public sealed partial class MainForm : Form
 		graphics.FillPath(Brushes.Black, fillPath);
 
 		this.glyphPaths.Clear();
-		listTexts.Clear();
+		groups.Clear();
 		
-		originGraphicsPath = new GraphicsPath();
-		originGraphicsPath.AddString(displayText.Substring(1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
-		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
-		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
+		glyphPath = new GraphicsPath();
+		glyphPath.AddString(word.Substring(1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		subpathIterator = new GraphicsPathIterator(glyphPath);
+		this.glyphSubpathCount = subpathIterator.SubpathCount;
+		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
+		for (int i = 0; i <subpathIterator.SubpathCount; i++)
 		{
-			GraphicsPath sourcePath = new GraphicsPath();
-			graphicsPathIterator.NextSubpath(sourcePath, out isClosed);
-			this.glyphPaths.Add(sourcePath);
+			GraphicsPath subpath = new GraphicsPath();
+			subpathIterator.NextSubpath(subpath, out isClosed);
+			this.glyphPaths.Add(subpath);
 		}
 
-		graphicsPath = new GraphicsPath();
+		outline = new GraphicsPath();
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		listTexts = new List<string>();
+		groups = new List<string>();
 
 		
-		if (lookupParameters.Count >= 2)
+		if (highlights.Count >= 2)
 		{
-			string[] lookupArray = lookupParameters[1].Split('|');
-			for (int n = 0; n < lookupArray.Length; n++)
+			string[] groupTexts = highlights[1].Split('|');
+			for (int n = 0; n < groupTexts.Length; n++)
 			{
-				 listTexts.Add(lookupArray[n]);
+				 groups.Add(groupTexts[n]);
 			}
 		}
 		
-		foreach (GraphicsPath w in this.glyphPaths)
+		foreach (GraphicsPath path in this.glyphPaths)
 		{
-			graphicsPath.AddPath(w, true);
+			outline.AddPath(path, true);
 		}
-		clonePath = (GraphicsPath)graphicsPath.Clone();
-		dstPoints = clonePath.PathPoints;
+		clonePath = (GraphicsPath)outline.Clone();
+		points = clonePath.PathPoints;
 		types = clonePath.PathTypes;
 
 
-		for (int t = 0; t < dstPoints.Length; t++)
+		for (int t = 0; t < points.Length; t++)
 		{
             // Each cell is the pixel em size plus a 20 px gap, and glyph n is shifted right by n
             // cells. At 48 px a cell is 68 px, so the third and fourth glyphs start at 136 and
             // 204. The outline and the filled parts get the same shift so they stay aligned.
-            dstPoints[t].X += (int)((this.fontEmSize * 96F) / 72F) + 20;
+            points[t].X += (int)((this.fontEmSize * 96F) / 72F) + 20;
 		}
 
 		
-		myPath = new GraphicsPath(dstPoints, types);
-		graphics.DrawPath(pen, myPath);
-		graphics.FillPath(Brushes.White, myPath);
+		shiftedPath = new GraphicsPath(points, types);
+		graphics.DrawPath(pen, shiftedPath);
+		graphics.FillPath(Brushes.White, shiftedPath);
 	
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		if (listTexts.Count >= 1 && depth2 >= 1)
+		if (groups.Count >= 1 && maxGroups >= 1)
 		{
-			string[] lookupArray = listTexts[0].Split('-');
-			for (int k = 0; k < lookupArray.Length; k++)
+			string[] indexTexts = groups[0].Split('-');
+			for (int k = 0; k < indexTexts.Length; k++)
 			{
-				int lookupValue = -1;
-				if (int.TryParse(lookupArray[k], out lookupValue))
+				int index = -1;
+				if (int.TryParse(indexTexts[k], out index))
 				{
-					clonePath = (GraphicsPath)this.glyphPaths[lookupValue].Clone();
-					dstPoints = clonePath.PathPoints;
+					clonePath = (GraphicsPath)this.glyphPaths[index].Clone();
+					points = clonePath.PathPoints;
 					types = clonePath.PathTypes;
-					for (int t = 0; t < dstPoints.Length; t++)
+					for (int t = 0; t < points.Length; t++)
 					{
-						dstPoints[t].X += (int)((this.fontEmSize * 96F) / 72F) + 20;
+						points[t].X += (int)((this.fontEmSize * 96F) / 72F) + 20;
 					}
-					myPath = new GraphicsPath(dstPoints, types);
-					fillPath.AddPath(myPath, true);
-					myPath.Dispose();
+					shiftedPath = new GraphicsPath(points, types);
+					fillPath.AddPath(shiftedPath, true);
+					shiftedPath.Dispose();
 				}
 			}
 		}
@@ -199,77 +199,77 @@ public sealed partial class MainForm : Form
 		graphics.FillPath(Brushes.Black, fillPath);
 		
 		this.glyphPaths.Clear();
-		listTexts.Clear();
+		groups.Clear();
 
 
-		originGraphicsPath = new GraphicsPath();
-		originGraphicsPath.AddString(displayText.Substring(2, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
-		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
-		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
+		glyphPath = new GraphicsPath();
+		glyphPath.AddString(word.Substring(2, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		subpathIterator = new GraphicsPathIterator(glyphPath);
+		this.glyphSubpathCount = subpathIterator.SubpathCount;
+		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
+		for (int i = 0; i <subpathIterator.SubpathCount; i++)
 		{
-			GraphicsPath sourcePath = new GraphicsPath();
-			graphicsPathIterator.NextSubpath(sourcePath, out isClosed);
-			this.glyphPaths.Add(sourcePath);
+			GraphicsPath subpath = new GraphicsPath();
+			subpathIterator.NextSubpath(subpath, out isClosed);
+			this.glyphPaths.Add(subpath);
 		}
 
-		graphicsPath = new GraphicsPath();
+		outline = new GraphicsPath();
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		listTexts = new List<string>();
+		groups = new List<string>();
 
 		
-		if (lookupParameters.Count >= 3)
+		if (highlights.Count >= 3)
 		{
-			string[] lookupArray = lookupParameters[2].Split('|');
-			for (int k = 0; k < lookupArray.Length; k++)
+			string[] groupTexts = highlights[2].Split('|');
+			for (int k = 0; k < groupTexts.Length; k++)
 			{
-				 listTexts.Add(lookupArray[k]);
+				 groups.Add(groupTexts[k]);
 			}
 		}
 		
-		graphicsPath.Reset();
-		foreach (GraphicsPath w in this.glyphPaths)
+		outline.Reset();
+		foreach (GraphicsPath path in this.glyphPaths)
 		{
-			graphicsPath.AddPath(w, true);
+			outline.AddPath(path, true);
 		}
-		clonePath = (GraphicsPath)graphicsPath.Clone();
-		dstPoints = clonePath.PathPoints;
+		clonePath = (GraphicsPath)outline.Clone();
+		points = clonePath.PathPoints;
 		types = clonePath.PathTypes;
 
-		for (int t = 0; t < dstPoints.Length; t++)
+		for (int t = 0; t < points.Length; t++)
 		{
-            dstPoints[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 2;
+            points[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 2;
 		}
 
-		myPath = new GraphicsPath(dstPoints, types);
-		graphics.DrawPath(pen, myPath);
-		graphics.FillPath(Brushes.White, myPath);
+		shiftedPath = new GraphicsPath(points, types);
+		graphics.DrawPath(pen, shiftedPath);
+		graphics.FillPath(Brushes.White, shiftedPath);
 	
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		if (listTexts.Count >= 1 && depth2 >= 1)
+		if (groups.Count >= 1 && maxGroups >= 1)
 		{
-			string[] lookupArray = listTexts[0].Split('-');
-			for (int k = 0; k < lookupArray.Length; k++)
+			string[] indexTexts = groups[0].Split('-');
+			for (int k = 0; k < indexTexts.Length; k++)
 			{
-				int lookupValue = -1;
-				if (int.TryParse(lookupArray[k], out lookupValue))
+				int index = -1;
+				if (int.TryParse(indexTexts[k], out index))
 				{
-					clonePath = (GraphicsPath)this.glyphPaths[lookupValue].Clone();
-					dstPoints = clonePath.PathPoints;
+					clonePath = (GraphicsPath)this.glyphPaths[index].Clone();
+					points = clonePath.PathPoints;
 					types = clonePath.PathTypes;
-					for (int t = 0; t < dstPoints.Length; t++)
+					for (int t = 0; t < points.Length; t++)
 					{
-						dstPoints[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 2;
+						points[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 2;
 					}
-					myPath = new GraphicsPath(dstPoints, types);
-					fillPath.AddPath(myPath, true);
-					myPath.Dispose();
+					shiftedPath = new GraphicsPath(points, types);
+					fillPath.AddPath(shiftedPath, true);
+					shiftedPath.Dispose();
 				}
 			}
 		}
@@ -279,78 +279,78 @@ public sealed partial class MainForm : Form
 		graphics.FillPath(Brushes.Black, fillPath);
 		
 		this.glyphPaths.Clear();
-		listTexts.Clear();
+		groups.Clear();
 
 		
 		
-		originGraphicsPath = new GraphicsPath();
-		originGraphicsPath.AddString(displayText.Substring(displayText.Length - 1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
-		graphicsPathIterator = new GraphicsPathIterator(originGraphicsPath);
-		this.glyphSubpathCount = graphicsPathIterator.SubpathCount;
-		this.glyphBounds = Rectangle.Round(originGraphicsPath.GetBounds());
+		glyphPath = new GraphicsPath();
+		glyphPath.AddString(word.Substring(word.Length - 1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		subpathIterator = new GraphicsPathIterator(glyphPath);
+		this.glyphSubpathCount = subpathIterator.SubpathCount;
+		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-		for (int i = 0; i <graphicsPathIterator.SubpathCount; i++)
+		for (int i = 0; i <subpathIterator.SubpathCount; i++)
 		{
-			GraphicsPath sourcePath = new GraphicsPath();
-			graphicsPathIterator.NextSubpath(sourcePath, out isClosed);
-			this.glyphPaths.Add(sourcePath);
+			GraphicsPath subpath = new GraphicsPath();
+			subpathIterator.NextSubpath(subpath, out isClosed);
+			this.glyphPaths.Add(subpath);
 		}
 
-		graphicsPath = new GraphicsPath();
+		outline = new GraphicsPath();
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		listTexts = new List<string>();
+		groups = new List<string>();
 
 		
-		if (lookupParameters.Count >= 4)
+		if (highlights.Count >= 4)
 		{
-			string[] lookupArray = lookupParameters[3].Split('|');
-			for (int n = 0; n < lookupArray.Length; n++)
+			string[] groupTexts = highlights[3].Split('|');
+			for (int n = 0; n < groupTexts.Length; n++)
 			{
-				 listTexts.Add(lookupArray[n]);
+				 groups.Add(groupTexts[n]);
 			}
 		}
 		
-		graphicsPath.Reset();
-		foreach (GraphicsPath w in this.glyphPaths)
+		outline.Reset();
+		foreach (GraphicsPath path in this.glyphPaths)
 		{
-			graphicsPath.AddPath(w, true);
+			outline.AddPath(path, true);
 		}
-		clonePath = (GraphicsPath)graphicsPath.Clone();
-		dstPoints = clonePath.PathPoints;
+		clonePath = (GraphicsPath)outline.Clone();
+		points = clonePath.PathPoints;
 		types = clonePath.PathTypes;
 
-		for (int t = 0; t < dstPoints.Length; t++)
+		for (int t = 0; t < points.Length; t++)
 		{
-            dstPoints[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 3;
+            points[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 3;
 		}
 
-		myPath = new GraphicsPath(dstPoints, types);
-		graphics.DrawPath(pen, myPath);
-		graphics.FillPath(Brushes.White, myPath);
+		shiftedPath = new GraphicsPath(points, types);
+		graphics.DrawPath(pen, shiftedPath);
+		graphics.FillPath(Brushes.White, shiftedPath);
 
 		fillPath = new GraphicsPath();
 		clonePath = new GraphicsPath();
 
-		if (listTexts.Count >= 1 && depth2 >= 1)
+		if (groups.Count >= 1 && maxGroups >= 1)
 		{
-			string[] lookupArray = listTexts[0].Split('-');
-			for (int k = 0; k < lookupArray.Length; k++)
+			string[] indexTexts = groups[0].Split('-');
+			for (int k = 0; k < indexTexts.Length; k++)
 			{
-				int lookupValue = -1;
-				if (int.TryParse(lookupArray[k], out lookupValue))
+				int index = -1;
+				if (int.TryParse(indexTexts[k], out index))
 				{
-					clonePath = (GraphicsPath)this.glyphPaths[lookupValue].Clone();
-					dstPoints = clonePath.PathPoints;
+					clonePath = (GraphicsPath)this.glyphPaths[index].Clone();
+					points = clonePath.PathPoints;
 					types = clonePath.PathTypes;
-					for (int t = 0; t < dstPoints.Length; t++)
+					for (int t = 0; t < points.Length; t++)
 					{
-                        dstPoints[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 3;
+                        points[t].X += ((int)((this.fontEmSize * 96F) / 72F) + 20) * 3;
 					}
-					myPath = new GraphicsPath(dstPoints, types);
-					fillPath.AddPath(myPath, true);
-					myPath.Dispose();
+					shiftedPath = new GraphicsPath(points, types);
+					fillPath.AddPath(shiftedPath, true);
+					shiftedPath.Dispose();
 				}
 			}
 		}
@@ -360,9 +360,9 @@ public sealed partial class MainForm : Form
 		graphics.FillPath(Brushes.Black, fillPath);
 		
 		// The image shown before is released once it is replaced.
-		using (pnlDisplay.BackgroundImage)
+		using (panel.BackgroundImage)
 		{
-			pnlDisplay.BackgroundImage = image;
+			panel.BackgroundImage = image;
 		}
 		
 		graphics.Dispose();
@@ -371,27 +371,27 @@ public sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// Returns the second comma-separated field of the last entry that contains replayLabel
+	/// Returns the second comma-separated field of the last entry that contains letter
 	/// anywhere, or an empty string when no entry does. A matching entry without a comma throws
 	/// IndexOutOfRangeException.
 	/// </summary>
-	private string LookupFilledSubpaths(string replayLabel)
+	private string LookupFilledSubpaths(string letter)
 	{
-		string filePath = string.Empty;
+		string value = string.Empty;
 		
 		for (int i = 0; i <this.glyphEntries.Count; i++)
 		{
-			if (glyphEntries[i].IndexOf(replayLabel) >= 0)
+			if (glyphEntries[i].IndexOf(letter) >= 0)
 			{
-				string[] stringArray;
+				string[] fields;
 				char[] delimiter = {','};
 				string str = glyphEntries[i];
-				stringArray = str.Split(delimiter);
-				filePath = stringArray[1];
+				fields = str.Split(delimiter);
+				value = fields[1];
 			}
 		}
 		
-		return filePath;
+		return value;
 	}
 	
 
@@ -477,7 +477,7 @@ public sealed partial class MainForm : Form
 	{
 		// The label is expected to carry two trailing characters that are cut off before matching
 		// against the mode names. A label shorter than two characters throws.
-		string recogAns = this.modeLabel.Text.Substring(0, this.modeLabel.Text.Length-2);
+		string modeName = this.modeLabel.Text.Substring(0, this.modeLabel.Text.Length-2);
 
 		this.answerBox.Text = string.Empty;
 		this.detailLabel.Text = string.Empty;
@@ -498,7 +498,7 @@ public sealed partial class MainForm : Form
 		
 		// The position in this list picks the layout independently of gameMode. An unmatched name
 		// draws nothing but still clears the answer box and moves focus.
-		switch (Array.IndexOf(modeNames, recogAns))
+		switch (Array.IndexOf(modeNames, modeName))
 		{
 			case 0:
 				this.DrawWordPuzzle(this.CurrentWord, this.puzzleFont, this.currentIndex);
@@ -594,12 +594,12 @@ public sealed partial class MainForm : Form
 				this.detailLabel.Visible = false;
 			}
 			// The stored value is inverted: 0 means hints are shown and 1 means they are hidden.
-			int CheckOptionValue = 1;
+			int storedValue = 1;
 			if (this.checkBoxShowHints.Checked)
 			{
-				CheckOptionValue = 0;
+				storedValue = 0;
 			}
-			this.SaveSetting(this.checkBoxShowHints.Text, CheckOptionValue.ToString());
+			this.SaveSetting(this.checkBoxShowHints.Text, storedValue.ToString());
 		}
 		catch
 		{
@@ -622,9 +622,9 @@ public sealed partial class MainForm : Form
 			
 			// The answer label holds space-separated accepted answers. The typed text, trimmed and
 			// upper-cased, must equal one of them exactly.
-			string[] sp = this.answerLabel.Text.Split(' ');
-			string inputstr = this.answerBox.Text.ToUpper().Trim();
-			string endstr = this.answerBox.Text.Substring(this.answerBox.Text.Length - 1, 1);
+			string[] answers = this.answerLabel.Text.Split(' ');
+			string input = this.answerBox.Text.ToUpper().Trim();
+			string lastCharacter = this.answerBox.Text.Substring(this.answerBox.Text.Length - 1, 1);
 			
 			
 			if (this.gameMode == 5)
@@ -656,11 +656,11 @@ public sealed partial class MainForm : Form
 				// Answers of four or more characters are checked at once. Shorter ones are checked
 				// only when the last typed character, taken before trimming, equals the resolved
 				// string, unless the answer label is empty.
-				if (inputstr.Length >= 4)
+				if (input.Length >= 4)
 				{
-					for (int i = 0; i < sp.Length; i++)
+					for (int i = 0; i < answers.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
+						if (answers[i].Trim() == input || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.CurrentWord.Length - 1)
 							{
@@ -681,16 +681,16 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					if (endstr != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
+					if (lastCharacter != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
 					{
 						return;
 					}
 					
 					
 					
-					for (int i = 0; i <sp.Length; i++)
+					for (int i = 0; i <answers.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
+						if (answers[i].Trim() == input || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.CurrentWord.Length - 1)
 							{
@@ -712,11 +712,11 @@ public sealed partial class MainForm : Form
 			else
 			{
 				// Every mode other than 0 and 5 bounds the index by pageKeys.Count.
-				if (inputstr.Length >= 4)
+				if (input.Length >= 4)
 				{
-					for (int i = 0; i <sp.Length; i++)
+					for (int i = 0; i <answers.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
+						if (answers[i].Trim() == input || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.pageKeys.Count - 1)
 							{
@@ -735,13 +735,13 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					if (endstr != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
+					if (lastCharacter != StringResolver.Resolve(1980247431) && this.answerLabel.Text.Trim() != string.Empty)
 					{
 						return;
 					}
-					for (int i = 0; i <sp.Length; i++)
+					for (int i = 0; i <answers.Length; i++)
 					{
-						if (sp[i].Trim() == inputstr || this.answerLabel.Text.Trim() == string.Empty)
+						if (answers[i].Trim() == input || this.answerLabel.Text.Trim() == string.Empty)
 						{
 							if (this.currentIndex < this.pageKeys.Count - 1)
 							{
@@ -766,178 +766,178 @@ public sealed partial class MainForm : Form
 		}
 	}
 	
-	private void RevealRowsEffect(System.Drawing.Bitmap orIMA, System.Windows.Forms.Panel pic)
+	private void RevealRowsEffect(System.Drawing.Bitmap picture, System.Windows.Forms.Panel pic)
 	{
 		try
 		{
-			System.Drawing.Bitmap oIMA = (System.Drawing.Bitmap) orIMA.Clone();
-			// The image is split into 20 horizontal bands of ss rows, and each pass copies one
-			// more row into every band. Rows past 20 * ss are never copied. A height of 210 gives
-			// ss = 10, so rows 200 to 209 stay blank. A height under 20 draws nothing after the
+			System.Drawing.Bitmap copy = (System.Drawing.Bitmap) picture.Clone();
+			// The image is split into 20 horizontal bands of bandSize rows, and each pass copies one
+			// more row into every band. Rows past 20 * bandSize are never copied. A height of 210 gives
+			// bandSize = 10, so rows 200 to 209 stay blank. A height under 20 draws nothing after the
 			// gray clear.
-			int ss = oIMA.Height / 20;
-			int h3 = oIMA.Width;
-			System.Drawing.Graphics oGraphics = pic.CreateGraphics();
-			oGraphics.Clear(Color.Gray);
-			System.Drawing.Point[] tbsourcelocate = new System.Drawing.Point[20];
+			int bandSize = copy.Height / 20;
+			int width = copy.Width;
+			System.Drawing.Graphics graphics = pic.CreateGraphics();
+			graphics.Clear(Color.Gray);
+			System.Drawing.Point[] bandStarts = new System.Drawing.Point[20];
 			
 			for (int i = 0; i < 20; i++)
 			{
-				tbsourcelocate[i].X = 0;
-				tbsourcelocate[i].Y = i * ss;
+				bandStarts[i].X = 0;
+				bandStarts[i].Y = i * bandSize;
 			}
-			System.Drawing.Bitmap oBitamp = new System.Drawing.Bitmap(oIMA.Width, oIMA.Height);
-			for (int j = 0; j < ss; j++)
+			System.Drawing.Bitmap frame = new System.Drawing.Bitmap(copy.Width, copy.Height);
+			for (int j = 0; j < bandSize; j++)
 			{
 				for (int i = 0; i < 20; i++)
 				{
-					for (int k = 0; k < h3; k++)
+					for (int k = 0; k < width; k++)
 					{
-						oBitamp.SetPixel(tbsourcelocate[i].X + k, tbsourcelocate[i].Y + j, oIMA.GetPixel(tbsourcelocate[i].X + k, tbsourcelocate[i].Y + j));
+						frame.SetPixel(bandStarts[i].X + k, bandStarts[i].Y + j, copy.GetPixel(bandStarts[i].X + k, bandStarts[i].Y + j));
 					}
 				}
 
-				System.Drawing.Graphics oGraphics_mov = pic.CreateGraphics();
-				oGraphics_mov.DrawImage(oBitamp, new System.Drawing.Point(0, 0));
-				oGraphics_mov.Dispose();
+				System.Drawing.Graphics frameGraphics = pic.CreateGraphics();
+				frameGraphics.DrawImage(frame, new System.Drawing.Point(0, 0));
+				frameGraphics.Dispose();
 			}
 
-			oIMA.Dispose();
-			oBitamp.Dispose();
-			oGraphics.Dispose();
+			copy.Dispose();
+			frame.Dispose();
+			graphics.Dispose();
 		}
-		catch (System.Exception Ex)
+		catch (System.Exception ex)
 		{
-			System.Windows.Forms.MessageBox.Show(Ex.Message, StringResolver.Resolve(1980243435));
+			System.Windows.Forms.MessageBox.Show(ex.Message, StringResolver.Resolve(1980243435));
 		}
 		
 	}
 	
-	private void RevealColumnsEffect(System.Drawing.Bitmap orIMA, System.Windows.Forms.Panel pic)
+	private void RevealColumnsEffect(System.Drawing.Bitmap picture, System.Windows.Forms.Panel pic)
 	{
 		try
 		{
-			System.Drawing.Bitmap oIMA = (System.Drawing.Bitmap) orIMA.Clone();
+			System.Drawing.Bitmap copy = (System.Drawing.Bitmap) picture.Clone();
 			// This uses the same scheme as the row reveal, with 30 vertical bands of Width / 30
 			// columns. Leftover columns at the right are never copied.
-			int ss = oIMA.Width / 30;
-			int v3 = oIMA.Height;
-			System.Drawing.Graphics oGraphics = pic.CreateGraphics();
-			oGraphics.Clear(Color.Gray);
-			System.Drawing.Point[] tbsourcelocate = new System.Drawing.Point[30];
+			int bandSize = copy.Width / 30;
+			int height = copy.Height;
+			System.Drawing.Graphics graphics = pic.CreateGraphics();
+			graphics.Clear(Color.Gray);
+			System.Drawing.Point[] bandStarts = new System.Drawing.Point[30];
 			
 			for (int i = 0; i < 30; i++)
 			{
-				tbsourcelocate[i].Y = 0;
-				tbsourcelocate[i].X = i * ss;
+				bandStarts[i].Y = 0;
+				bandStarts[i].X = i * bandSize;
 			}
-			System.Drawing.Bitmap oBitamp = new System.Drawing.Bitmap(oIMA.Width, oIMA.Height);
-			for (int j = 0; j < ss; j++)
+			System.Drawing.Bitmap frame = new System.Drawing.Bitmap(copy.Width, copy.Height);
+			for (int j = 0; j < bandSize; j++)
 			{
 				for (int i = 0; i < 30; i++)
 				{
-					for (int k = 0; k < v3; k++)
+					for (int k = 0; k < height; k++)
 					{
-						oBitamp.SetPixel(tbsourcelocate[i].X + j, tbsourcelocate[i].Y + k, oIMA.GetPixel(tbsourcelocate[i].X + j, tbsourcelocate[i].Y + k));
+						frame.SetPixel(bandStarts[i].X + j, bandStarts[i].Y + k, copy.GetPixel(bandStarts[i].X + j, bandStarts[i].Y + k));
 					}
 				}
 
-				System.Drawing.Graphics oGraphics_mov = pic.CreateGraphics();
-				oGraphics_mov.DrawImage(oBitamp, new System.Drawing.Point(0, 0));
-				oGraphics_mov.Dispose();
+				System.Drawing.Graphics frameGraphics = pic.CreateGraphics();
+				frameGraphics.DrawImage(frame, new System.Drawing.Point(0, 0));
+				frameGraphics.Dispose();
 			}
 			
-			oIMA.Dispose();
-			oBitamp.Dispose();
-			oGraphics.Dispose();
+			copy.Dispose();
+			frame.Dispose();
+			graphics.Dispose();
 		}
-		catch (System.Exception Ex)
+		catch (System.Exception ex)
 		{
-			System.Windows.Forms.MessageBox.Show(Ex.Message, StringResolver.Resolve(1980243435));
+			System.Windows.Forms.MessageBox.Show(ex.Message, StringResolver.Resolve(1980243435));
 		}
 	}
 
-	private void ZoomRevealEffect(System.Drawing.Bitmap orIMA, System.Windows.Forms.Panel pic)
+	private void ZoomRevealEffect(System.Drawing.Bitmap picture, System.Windows.Forms.Panel pic)
 	{
 		try
 		{
-			System.Drawing.Bitmap oIMA = (System.Drawing.Bitmap) orIMA.Clone();
-			int oSize = oIMA.Width;
-			int oSize2 = oIMA.Height;
-			System.Drawing.Graphics oGraphics = pic.CreateGraphics();
-			for (int i = 0; i <= oSize / 4; i++)
+			System.Drawing.Bitmap copy = (System.Drawing.Bitmap) picture.Clone();
+			int width = copy.Width;
+			int height = copy.Height;
+			System.Drawing.Graphics graphics = pic.CreateGraphics();
+			for (int i = 0; i <= width / 4; i++)
 			{
 				// The height grows in proportion to the width so the aspect ratio holds. For a 400
 				// x 300 image the loop runs to i = 100, where the rectangle is (0, 0, 400, 300).
 				// Widths not divisible by 4 end slightly short of full size.
-				int j = System.Convert.ToInt32(i * (System.Convert.ToSingle(oSize2) / System.Convert.ToSingle(oSize)));
+				int j = System.Convert.ToInt32(i * (System.Convert.ToSingle(height) / System.Convert.ToSingle(width)));
 
-				System.Drawing.Rectangle DECTRECT = new System.Drawing.Rectangle(oSize / 2 - 2 * i, oSize2 / 2 - 2 * j, 4 * i, 4 * j);
-				System.Drawing.Rectangle OrItCtRect = new System.Drawing.Rectangle(0, 0, oIMA.Width, oIMA.Height);
-				oGraphics.DrawImage(oIMA, DECTRECT, OrItCtRect, System.Drawing.GraphicsUnit.Pixel);
+				System.Drawing.Rectangle target = new System.Drawing.Rectangle(width / 2 - 2 * i, height / 2 - 2 * j, 4 * i, 4 * j);
+				System.Drawing.Rectangle source = new System.Drawing.Rectangle(0, 0, copy.Width, copy.Height);
+				graphics.DrawImage(copy, target, source, System.Drawing.GraphicsUnit.Pixel);
 			}
-			oIMA.Dispose();
-			oGraphics.Dispose();
+			copy.Dispose();
+			graphics.Dispose();
 		}
-		catch (System.Exception Ex)
+		catch (System.Exception ex)
 		{
-			System.Windows.Forms.MessageBox.Show(Ex.Message, StringResolver.Resolve(1980243435));
+			System.Windows.Forms.MessageBox.Show(ex.Message, StringResolver.Resolve(1980243435));
 		}
 	}
 
-	private void SpinRevealEffect(System.Drawing.Bitmap orIMA, System.Windows.Forms.Panel pic)
+	private void SpinRevealEffect(System.Drawing.Bitmap picture, System.Windows.Forms.Panel pic)
 	{
-		System.Drawing.Graphics oGraphics = pic.CreateGraphics();
-		System.Drawing.Bitmap rotIMA = (System.Drawing.Bitmap) orIMA.Clone();
-		float Ang = (float) 0;
-		while (Ang < 360)
+		System.Drawing.Graphics graphics = pic.CreateGraphics();
+		System.Drawing.Bitmap copy = (System.Drawing.Bitmap) picture.Clone();
+		float angle = (float) 0;
+		while (angle < 360)
 		{
-			System.Drawing.TextureBrush oBrush = new System.Drawing.TextureBrush(rotIMA);
-			oBrush.RotateTransform(Ang);
+			System.Drawing.TextureBrush brush = new System.Drawing.TextureBrush(copy);
+			brush.RotateTransform(angle);
 			// This fills the form's client size on the panel, so the rotated texture tiles across
 			// it.
-			oGraphics.FillRectangle(oBrush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
-			oBrush.Dispose();
+			graphics.FillRectangle(brush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+			brush.Dispose();
 			// 360 / 360 is integer 1, so the angle rises by 30 per frame. That gives 12 frames
 			// from 0 to 330, each followed by a 10 ms sleep on the calling thread.
-			Ang = (float) (Ang + 360 / 360 * 30);
+			angle = (float) (angle + 360 / 360 * 30);
 			System.Threading.Thread.Sleep(10);
 		}
-		rotIMA.Dispose();
-		oGraphics.Dispose();
+		copy.Dispose();
+		graphics.Dispose();
 	}
 
-	private void SlideWipeEffect(System.Drawing.Bitmap orIMA1, System.Drawing.Bitmap orIMA2, System.Windows.Forms.Panel pic)
+	private void SlideWipeEffect(System.Drawing.Bitmap before, System.Drawing.Bitmap after, System.Windows.Forms.Panel pic)
 	{
-		System.Drawing.Graphics oGraphics = pic.CreateGraphics();
-		// The roles are swapped. oIMA1 comes from the second argument and slides in from the left,
-		// showing its rightmost xUnit columns, while the first argument is pushed to the right.
+		System.Drawing.Graphics graphics = pic.CreateGraphics();
+		// The roles are swapped. incoming comes from the second argument and slides in from the left,
+		// showing its rightmost offset columns, while the first argument is pushed to the right.
 		// Both bitmaps are assumed to share a height.
-		System.Drawing.Bitmap oIMA1 = (System.Drawing.Bitmap) orIMA2.Clone();
-		System.Drawing.Bitmap oIMA2 = (System.Drawing.Bitmap) orIMA1.Clone();
-		int xUnit = 0;
-		int xms = 20;
-		while (xUnit < oIMA1.Width)
+		System.Drawing.Bitmap incoming = (System.Drawing.Bitmap) after.Clone();
+		System.Drawing.Bitmap outgoing = (System.Drawing.Bitmap) before.Clone();
+		int offset = 0;
+		int step = 20;
+		while (offset < incoming.Width)
 		{
-			oGraphics.DrawImage(oIMA1, new System.Drawing.Rectangle(0, 0, xUnit, oIMA1.Height), new System.Drawing.Rectangle(oIMA1.Width - xUnit, 0, xUnit, oIMA1.Height), System.Drawing.GraphicsUnit.Pixel);
-			oGraphics.DrawImage(oIMA2, new System.Drawing.Rectangle(xUnit, 0, oIMA2.Width - xUnit, oIMA2.Height), new System.Drawing.Rectangle(0, 0, oIMA2.Width - xUnit, oIMA1.Height), System.Drawing.GraphicsUnit.Pixel);
+			graphics.DrawImage(incoming, new System.Drawing.Rectangle(0, 0, offset, incoming.Height), new System.Drawing.Rectangle(incoming.Width - offset, 0, offset, incoming.Height), System.Drawing.GraphicsUnit.Pixel);
+			graphics.DrawImage(outgoing, new System.Drawing.Rectangle(offset, 0, outgoing.Width - offset, outgoing.Height), new System.Drawing.Rectangle(0, 0, outgoing.Width - offset, incoming.Height), System.Drawing.GraphicsUnit.Pixel);
 			// Steps are 20 px, clamped so the last step lands exactly on the width.
-			if (xUnit + xms <= oIMA1.Width)
+			if (offset + step <= incoming.Width)
 			{
-				xUnit = xUnit + xms;
+				offset = offset + step;
 			}
 			else
 			{
-				xUnit = oIMA1.Width;
+				offset = incoming.Width;
 			}
 			System.Threading.Thread.Sleep(10);
 		}
-		// The loop ends when xUnit reaches the width, before that frame is drawn, so the last
-		// frame, the whole of oIMA1, is drawn here.
-		oGraphics.DrawImage(oIMA1, new System.Drawing.Rectangle(0, 0, oIMA1.Width, oIMA1.Height), new System.Drawing.Rectangle(0, 0, oIMA1.Width, oIMA1.Height), System.Drawing.GraphicsUnit.Pixel);
-		oGraphics.Dispose();
-		oIMA1.Dispose();
-		oIMA2.Dispose();
+		// The loop ends when offset reaches the width, before that frame is drawn, so the last
+		// frame, the whole of incoming, is drawn here.
+		graphics.DrawImage(incoming, new System.Drawing.Rectangle(0, 0, incoming.Width, incoming.Height), new System.Drawing.Rectangle(0, 0, incoming.Width, incoming.Height), System.Drawing.GraphicsUnit.Pixel);
+		graphics.Dispose();
+		incoming.Dispose();
+		outgoing.Dispose();
 	}
 
 	private void ShowSinglePanel(System.Windows.Forms.Panel pic)

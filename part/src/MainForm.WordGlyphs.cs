@@ -8,135 +8,135 @@ using System.Windows.Forms;
 public sealed partial class MainForm : Form
 {
     /// <summary>
-    /// Draws the first two characters of textS as outlined glyphs on a bitmap and shows that bitmap
+    /// Draws the first two characters of word as outlined glyphs on a bitmap and shows that bitmap
     /// as the panel background. Copies sit one step apart, where step = (int)(fontEmSize * 96F /
-    /// 72F) + 20 px. Digit 1 goes at columns 0 and 1, digit 2 at columns 2 and 3. highl holds one
+    /// 72F) + 20 px. Digit 1 goes at columns 0 and 1, digit 2 at columns 2 and 3. highlights holds one
     /// entry per digit: '|' separates the group for each copy and '-' separates subpath indices. So
-    /// "0-2|1" fills subpaths 0 and 2 in the first copy and subpath 1 in the second. textS needs at
+    /// "0-2|1" fills subpaths 0 and 2 in the first copy and subpath 1 in the second. word needs at
     /// least two characters, or Substring throws.
     /// </summary>
-    private void DrawTwoGlyphs(Panel p, string textS, List<string> highl)
+    private void DrawTwoGlyphs(Panel panel, string word, List<string> highlights)
     {
         // Clears the panel on screen at once; the finished drawing appears only when
         // BackgroundImage is set at the end.
-        Graphics gf = p.CreateGraphics();
-        gf.Clear(Color.White);
-        gf.SmoothingMode = SmoothingMode.AntiAlias;
-        gf.TextRenderingHint = TextRenderingHint.AntiAlias;
-        Pen mp = new Pen(Color.FromArgb(255, Color.Black));
+        Graphics graphics = panel.CreateGraphics();
+        graphics.Clear(Color.White);
+        graphics.SmoothingMode = SmoothingMode.AntiAlias;
+        graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+        Pen pen = new Pen(Color.FromArgb(255, Color.Black));
 
         // Drawing into a bitmap that becomes BackgroundImage keeps the result across repaints.
         // Bitmap throws ArgumentException for a zero panel width or height. Anything past the
         // panel width is clipped, so four columns need three steps plus one glyph width (108 px
         // plus a glyph at step 36).
-        Image img = new Bitmap(p.Width, p.Height);
-        gf.Dispose();
-        gf = Graphics.FromImage(img);
-        gf.SmoothingMode = SmoothingMode.AntiAlias;
-        gf.TextRenderingHint = TextRenderingHint.AntiAlias;
-        mp.DashStyle = DashStyle.Solid;
-        mp.Alignment = PenAlignment.Center;
-        // glyphPaths is cleared so that indices in highl address only the current digit's
+        Image image = new Bitmap(panel.Width, panel.Height);
+        graphics.Dispose();
+        graphics = Graphics.FromImage(image);
+        graphics.SmoothingMode = SmoothingMode.AntiAlias;
+        graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+        pen.DashStyle = DashStyle.Solid;
+        pen.Alignment = PenAlignment.Center;
+        // glyphPaths is cleared so that indices in highlights address only the current digit's
         // subpaths.
         glyphPaths.Clear();
-        System.Drawing.Drawing2D.GraphicsPath p1 = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath glyphPath = new System.Drawing.Drawing2D.GraphicsPath();
         // Style 0 is regular. Which subpath index means which stroke depends on how this font
         // splits the character into contours.
-        p1.AddString(textS.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
+        glyphPath.AddString(word.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
-        System.Drawing.Drawing2D.GraphicsPathIterator p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
+        System.Drawing.Drawing2D.GraphicsPathIterator subpathIterator = new System.Drawing.Drawing2D.GraphicsPathIterator(glyphPath);
         // glyphSubpathCount and glyphBounds are overwritten for each digit, so after the method they
         // describe the last digit only.
-        glyphSubpathCount = p1i.SubpathCount;
-        glyphBounds = Rectangle.Round(p1.GetBounds());
+        glyphSubpathCount = subpathIterator.SubpathCount;
+        glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-        bool bo = true;
-        for (int j = 0; j < p1i.SubpathCount; j++)
+        bool isClosed = true;
+        for (int j = 0; j < subpathIterator.SubpathCount; j++)
         {
-            System.Drawing.Drawing2D.GraphicsPath p2 = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath subpath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            // Each call copies the next contour into p2. The list order is the order the path
-            // holds the contours, and that order is what the indices in highl refer to.
-            p1i.NextSubpath(p2, out bo);
-            glyphPaths.Add(p2);
+            // Each call copies the next contour into subpath. The list order is the order the path
+            // holds the contours, and that order is what the indices in highlights refer to.
+            subpathIterator.NextSubpath(subpath, out isClosed);
+            glyphPaths.Add(subpath);
         }
 
-        System.Drawing.Drawing2D.GraphicsPath g1 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g2 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g3 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g4 = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath outline = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
         List<System.Drawing.Drawing2D.GraphicsPath> paths2 = new List<System.Drawing.Drawing2D.GraphicsPath>();
-        List<string> stringhl = new List<string>();
+        List<string> groups = new List<string>();
 
-        // With no entries, stringhl stays empty and digit 1 is drawn as outlines only.
-        if (highl.Count >= 1)
+        // With no entries, groups stays empty and digit 1 is drawn as outlines only.
+        if (highlights.Count >= 1)
         {
             // Splits path according to number
-            string[] hl1 = highl[0].Split('|');
+            string[] groupTexts = highlights[0].Split('|');
 
-            for (int i = 0; i < hl1.Length; i++)
+            for (int i = 0; i < groupTexts.Length; i++)
             {
-                stringhl.Add(hl1[i]);
+                groups.Add(groupTexts[i]);
             }
         }
 
         // Draw shape
-        int d_i = 2;
+        int maxGroups = 2;
 
-        foreach (System.Drawing.Drawing2D.GraphicsPath pfull in glyphPaths)
+        foreach (System.Drawing.Drawing2D.GraphicsPath path in glyphPaths)
         {
-            g1.AddPath(pfull, true);
+            outline.AddPath(path, true);
         }
-        gf.DrawPath(mp, g1);
+        graphics.DrawPath(pen, outline);
         // Filling white after stroking covers the inside of the outline, and the centred pen
         // leaves the outer half of the stroke visible. Black highlights must be painted after this
         // fill, or it would hide them.
-        gf.FillPath(Brushes.White, g1);
+        graphics.FillPath(Brushes.White, outline);
 
         // Highlight second row of division
         {
-            int it = 1;
+            int groupNumber = 1;
 
-            g4 = (System.Drawing.Drawing2D.GraphicsPath)(g1).Clone();
+            clonePath = (System.Drawing.Drawing2D.GraphicsPath)(outline).Clone();
             // Additionaly move to the right by one em height
-            PointF[] gpp = g4.PathPoints;
-            byte[] gpt = g4.PathTypes;
+            PointF[] points = clonePath.PathPoints;
+            byte[] types = clonePath.PathTypes;
 
-            for (int i = 0; i < gpp.Length; i++)
+            for (int i = 0; i < points.Length; i++)
             {
                 // The point size becomes pixels at 96 DPI and is truncated before the 20 px gap is
                 // added. Example: fontEmSize 12 gives 16 px, a step of 36. fontEmSize 10 gives
                 // (int)13.33 = 13, a step of 33.
-                gpp[i].X += (int)(fontEmSize * 96F / 72F) + 20;
+                points[i].X += (int)(fontEmSize * 96F / 72F) + 20;
             }
             // PathPoints and PathTypes return copies, so the shift above only takes effect in a
             // path built anew from both arrays. The two arrays must keep the same length and
             // order.
-            System.Drawing.Drawing2D.GraphicsPath pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-            gpp,
-            gpt
+            System.Drawing.Drawing2D.GraphicsPath shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+            points,
+            types
             );
-            gf.DrawPath(mp, pfull2);
-            gf.FillPath(Brushes.White, pfull2);
+            graphics.DrawPath(pen, shiftedPath);
+            graphics.FillPath(Brushes.White, shiftedPath);
 
             {
                 // Creates all of these paths, to render them
                 {
-                    if (stringhl.Count >= 1)
+                    if (groups.Count >= 1)
                     {
-                        it = 1;
+                        groupNumber = 1;
 
-                        if (d_i >= 1)
+                        if (maxGroups >= 1)
                         {
                             // Splits path according to number
-                            string[] ghl1 = stringhl[0].Split('-');
+                            string[] indexTexts = groups[0].Split('-');
 
-                            for (int i = 0; i < ghl1.Length; i++)
+                            for (int i = 0; i < indexTexts.Length; i++)
                             {
                                 // Checks each string to see if it parses to an int
-                                int a = -1;
-                                bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                                int index = -1;
+                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                                 if (parseIsGood)
                                 {
@@ -145,72 +145,72 @@ public sealed partial class MainForm : Form
                                     // do not parse, such as the empty one from "0--1" or from a
                                     // trailing '-', are skipped. A negative index cannot arrive,
                                     // because '-' is the separator.
-                                    g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                    clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                    gpp = g4.PathPoints;
-                                    gpt = g4.PathTypes;
+                                    points = clonePath.PathPoints;
+                                    types = clonePath.PathTypes;
 
-                                    pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                    gpp,
-                                    gpt
+                                    shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                    points,
+                                    types
                                     );
-                                    g2.AddPath(pfull2, true);
-                                    pfull2.Dispose();
+                                    fillPath.AddPath(shiftedPath, true);
+                                    shiftedPath.Dispose();
                                 }
 
                             }
                         }
 
-                        mp.Color = Color.Black;
-                        gf.DrawPath(mp, g2);
-                        gf.FillPath(Brushes.Black, g2);
+                        pen.Color = Color.Black;
+                        graphics.DrawPath(pen, fillPath);
+                        graphics.FillPath(Brushes.Black, fillPath);
                     }
 
                     // 1st number in 2nd row
                     {
-                        if (stringhl.Count >= 2)
+                        if (groups.Count >= 2)
                         {
-                            it = 2;
+                            groupNumber = 2;
 
-                            if (d_i >= 2)
+                            if (maxGroups >= 2)
                             {
                                 // Splits path according to number
-                                string[] ghl1 = stringhl[1].Split('-');
+                                string[] indexTexts = groups[1].Split('-');
 
-                                for (int i = 0; i < ghl1.Length; i++)
+                                for (int i = 0; i < indexTexts.Length; i++)
                                 {
                                     // Checks each string to see if it parses to an int
-                                    int a = -1;
-                                    bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                                    int index = -1;
+                                    bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                                     if (parseIsGood)
                                     {
-                                        g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                        clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                        gpp = g4.PathPoints;
-                                        gpt = g4.PathTypes;
+                                        points = clonePath.PathPoints;
+                                        types = clonePath.PathTypes;
 
-                                        // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (it - 1)
-                                        for (int k = 0; k < gpp.Length; k++)
+                                        // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (groupNumber - 1)
+                                        for (int k = 0; k < points.Length; k++)
                                         {
-                                            // With it = 2 this is one step, placing the second
+                                            // With groupNumber = 2 this is one step, placing the second
                                             // group over the copy at column 1.
-                                            gpp[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (it - 1);
+                                            points[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (groupNumber - 1);
                                         }
 
-                                        pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                        gpp,
-                                        gpt
+                                        shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                        points,
+                                        types
                                         );
-                                        g3.AddPath(pfull2, true);
-                                        pfull2.Dispose();
+                                        secondFillPath.AddPath(shiftedPath, true);
+                                        shiftedPath.Dispose();
                                     }
 
                                 }
                             }
 
-                            gf.DrawPath(mp, g3);
-                            gf.FillPath(Brushes.Black, g3);
+                            graphics.DrawPath(pen, secondFillPath);
+                            graphics.FillPath(Brushes.Black, secondFillPath);
                         }
 
                     }
@@ -221,191 +221,191 @@ public sealed partial class MainForm : Form
             // remainder
             glyphPaths.Clear();
             // Cleared so digit 1's groups are not read as digit 2's.
-            stringhl.Clear();
+            groups.Clear();
 
-            // Render second glyph in textS as path
+            // Render second glyph in word as path
 
-            p1 = new System.Drawing.Drawing2D.GraphicsPath();
-            p1.AddString(textS.Substring(1, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
+            glyphPath = new System.Drawing.Drawing2D.GraphicsPath();
+            glyphPath.AddString(word.Substring(1, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
             // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
-            p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-            glyphSubpathCount = p1i.SubpathCount;
-            glyphBounds = Rectangle.Round(p1.GetBounds());
+            subpathIterator = new System.Drawing.Drawing2D.GraphicsPathIterator(glyphPath);
+            glyphSubpathCount = subpathIterator.SubpathCount;
+            glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-            for (int j = 0; j < p1i.SubpathCount; j++)
+            for (int j = 0; j < subpathIterator.SubpathCount; j++)
             {
-                System.Drawing.Drawing2D.GraphicsPath p2 = new System.Drawing.Drawing2D.GraphicsPath();
+                System.Drawing.Drawing2D.GraphicsPath subpath = new System.Drawing.Drawing2D.GraphicsPath();
 
-                p1i.NextSubpath(p2, out bo);
-                glyphPaths.Add(p2);
+                subpathIterator.NextSubpath(subpath, out isClosed);
+                glyphPaths.Add(subpath);
             }
 
-            g1 = new System.Drawing.Drawing2D.GraphicsPath();
-            g2 = new System.Drawing.Drawing2D.GraphicsPath();
-            g3 = new System.Drawing.Drawing2D.GraphicsPath();
-            g4 = new System.Drawing.Drawing2D.GraphicsPath();
+            outline = new System.Drawing.Drawing2D.GraphicsPath();
+            fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+            secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
+            clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
             paths2.Clear();
             // With fewer than two entries, digit 2 gets outlines only.
-            if (highl.Count >= 2)
+            if (highlights.Count >= 2)
             {
                 // Splits path according to number
-                string[] hl1 = highl[1].Split('|');
+                string[] groupTexts = highlights[1].Split('|');
 
-                for (int i = 0; i < hl1.Length; i++)
+                for (int i = 0; i < groupTexts.Length; i++)
                 {
-                    stringhl.Add(hl1[i]);
+                    groups.Add(groupTexts[i]);
                 }
             }
 
-            g1.Reset();
-            foreach (System.Drawing.Drawing2D.GraphicsPath pfull in glyphPaths)
+            outline.Reset();
+            foreach (System.Drawing.Drawing2D.GraphicsPath path in glyphPaths)
             {
-                g1.AddPath(pfull, true);
+                outline.AddPath(path, true);
             }
 
             // Draw shape
 
-            it = 1;
+            groupNumber = 1;
 
-            g4 = (System.Drawing.Drawing2D.GraphicsPath)(g1).Clone();
-            gpp = g4.PathPoints;
-            gpt = g4.PathTypes;
+            clonePath = (System.Drawing.Drawing2D.GraphicsPath)(outline).Clone();
+            points = clonePath.PathPoints;
+            types = clonePath.PathTypes;
 
             // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * 2
-            for (int i = 0; i < gpp.Length; i++)
+            for (int i = 0; i < points.Length; i++)
             {
                 // Column 2 is two steps right, 72 px at step 36.
-                gpp[i].X += ((int)(fontEmSize * 96F / 72F) + 20) * 2;
+                points[i].X += ((int)(fontEmSize * 96F / 72F) + 20) * 2;
             }
-            pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-            gpp,
-            gpt
+            shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+            points,
+            types
             );
-            gf.DrawPath(mp, pfull2);
-            gf.FillPath(Brushes.White, pfull2);
+            graphics.DrawPath(pen, shiftedPath);
+            graphics.FillPath(Brushes.White, shiftedPath);
 
             // Move to the right by additional (fontEmSize * 96F / 72F) + 20)
-            for (int i = 0; i < gpp.Length; i++)
+            for (int i = 0; i < points.Length; i++)
             {
-                // gpp already carries the two-step shift, so one more step puts this copy at
+                // points already carries the two-step shift, so one more step puts this copy at
                 // column 3 (108 px at step 36).
-                gpp[i].X += (int)(fontEmSize * 96F / 72F) + 20;
+                points[i].X += (int)(fontEmSize * 96F / 72F) + 20;
             }
-            pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-            gpp,
-            gpt
+            shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+            points,
+            types
             );
-            gf.DrawPath(mp, pfull2);
-            gf.FillPath(Brushes.White, pfull2);
+            graphics.DrawPath(pen, shiftedPath);
+            graphics.FillPath(Brushes.White, shiftedPath);
 
             {
                 // Creates all of these paths, to render them
                 {
-                    if (stringhl.Count >= 1)
+                    if (groups.Count >= 1)
                     {
-                        it = 1;
+                        groupNumber = 1;
 
-                        if (d_i >= 1)
+                        if (maxGroups >= 1)
                         {
                             // Splits path according to number
-                            string[] ghl1 = stringhl[0].Split('-');
+                            string[] indexTexts = groups[0].Split('-');
 
-                            for (int i = 0; i < ghl1.Length; i++)
+                            for (int i = 0; i < indexTexts.Length; i++)
                             {
                                 // Checks each string to see if it parses to an int
-                                int a = -1;
-                                bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                                int index = -1;
+                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                                 if (parseIsGood)
                                 {
-                                    g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                    clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                    gpp = g4.PathPoints;
-                                    gpt = g4.PathTypes;
+                                    points = clonePath.PathPoints;
+                                    types = clonePath.PathTypes;
 
-                                    // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (it + 1)
-                                    for (int k = 0; k < gpp.Length; k++)
+                                    // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (groupNumber + 1)
+                                    for (int k = 0; k < points.Length; k++)
                                     {
-                                        // it + 1 is 2 here, matching the copy at column 2.
-                                        gpp[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (it + 1);
+                                        // groupNumber + 1 is 2 here, matching the copy at column 2.
+                                        points[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (groupNumber + 1);
                                     }
 
-                                    pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                    gpp,
-                                    gpt
+                                    shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                    points,
+                                    types
                                     );
-                                    g2.AddPath(pfull2, true);
-                                    pfull2.Dispose();
+                                    fillPath.AddPath(shiftedPath, true);
+                                    shiftedPath.Dispose();
                                 }
 
                             }
                         }
 
-                        mp.Color = Color.Black;
-                        gf.DrawPath(mp, g2);
-                        gf.FillPath(Brushes.Black, g2);
+                        pen.Color = Color.Black;
+                        graphics.DrawPath(pen, fillPath);
+                        graphics.FillPath(Brushes.Black, fillPath);
                     }
 
                     // 1st number in remainder row
                     {
-                        if (stringhl.Count >= 2)
+                        if (groups.Count >= 2)
                         {
-                            it = 2;
+                            groupNumber = 2;
 
-                            if (d_i >= 2)
+                            if (maxGroups >= 2)
                             {
                                 // Splits path according to number
-                                string[] ghl1 = stringhl[1].Split('-');
+                                string[] indexTexts = groups[1].Split('-');
 
-                                for (int i = 0; i < ghl1.Length; i++)
+                                for (int i = 0; i < indexTexts.Length; i++)
                                 {
                                     // Checks each string to see if it parses to an int
-                                    int a = -1;
-                                    bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                                    int index = -1;
+                                    bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                                     if (parseIsGood)
                                     {
-                                        g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                        clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                        gpp = g4.PathPoints;
-                                        gpt = g4.PathTypes;
+                                        points = clonePath.PathPoints;
+                                        types = clonePath.PathTypes;
 
-                                        // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (it + 1)
-                                        for (int k = 0; k < gpp.Length; k++)
+                                        // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (groupNumber + 1)
+                                        for (int k = 0; k < points.Length; k++)
                                         {
-                                            // it + 1 is 3 here, matching the copy at column 3.
-                                            gpp[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (it + 1);
+                                            // groupNumber + 1 is 3 here, matching the copy at column 3.
+                                            points[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (groupNumber + 1);
                                         }
 
-                                        pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                        gpp,
-                                        gpt
+                                        shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                        points,
+                                        types
                                         );
-                                        g3.AddPath(pfull2, true);
-                                        pfull2.Dispose();
+                                        secondFillPath.AddPath(shiftedPath, true);
+                                        shiftedPath.Dispose();
                                     }
 
                                 }
                             }
 
-                            gf.DrawPath(mp, g3);
-                            gf.FillPath(Brushes.Black, g3);
+                            graphics.DrawPath(pen, secondFillPath);
+                            graphics.FillPath(Brushes.Black, secondFillPath);
                         }
 
 
                         // Reached whether or not any groups were given, so the panel always
                         // receives the new image. The image shown before is released once it
                         // is replaced.
-                        using (p.BackgroundImage)
+                        using (panel.BackgroundImage)
                         {
-                            p.BackgroundImage = img;
+                            panel.BackgroundImage = image;
                         }
 
-                        gf.Dispose();
-                        mp.Dispose();
+                        graphics.Dispose();
+                        pen.Dispose();
                     }
 
                 }
@@ -414,420 +414,420 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// Same scheme for three characters of textS. Digit 1 sits at column 0, digit 2 at column 1,
-    /// and digit 3 at columns 2 and 3. textS needs at least three characters. Digits 1 and 2 read
-    /// only the first '|' group of their highl entry.
+    /// Same scheme for three characters of word. Digit 1 sits at column 0, digit 2 at column 1,
+    /// and digit 3 at columns 2 and 3. word needs at least three characters. Digits 1 and 2 read
+    /// only the first '|' group of their highlights entry.
     /// </summary>
-    private void DrawThreeGlyphs(Panel p, string textS, List<string> highl)
+    private void DrawThreeGlyphs(Panel panel, string word, List<string> highlights)
     {
-        Graphics gf = p.CreateGraphics();
-        gf.Clear(Color.White);
-        gf.SmoothingMode = SmoothingMode.AntiAlias;
-        gf.TextRenderingHint = TextRenderingHint.AntiAlias;
-        Pen mp = new Pen(Color.FromArgb(255, Color.Black));
+        Graphics graphics = panel.CreateGraphics();
+        graphics.Clear(Color.White);
+        graphics.SmoothingMode = SmoothingMode.AntiAlias;
+        graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+        Pen pen = new Pen(Color.FromArgb(255, Color.Black));
 
-        Image img = new Bitmap(p.Width, p.Height);
-        gf.Dispose();
-        gf = Graphics.FromImage(img);
-        gf.SmoothingMode = SmoothingMode.AntiAlias;
-        gf.TextRenderingHint = TextRenderingHint.AntiAlias;
-        mp.DashStyle = DashStyle.Solid;
-        mp.Alignment = PenAlignment.Center;
+        Image image = new Bitmap(panel.Width, panel.Height);
+        graphics.Dispose();
+        graphics = Graphics.FromImage(image);
+        graphics.SmoothingMode = SmoothingMode.AntiAlias;
+        graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+        pen.DashStyle = DashStyle.Solid;
+        pen.Alignment = PenAlignment.Center;
         glyphPaths.Clear();
-        System.Drawing.Drawing2D.GraphicsPath p1 = new System.Drawing.Drawing2D.GraphicsPath();
-        p1.AddString(textS.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
+        System.Drawing.Drawing2D.GraphicsPath glyphPath = new System.Drawing.Drawing2D.GraphicsPath();
+        glyphPath.AddString(word.Substring(0, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
-        System.Drawing.Drawing2D.GraphicsPathIterator p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        glyphSubpathCount = p1i.SubpathCount;
-        glyphBounds = Rectangle.Round(p1.GetBounds());
+        System.Drawing.Drawing2D.GraphicsPathIterator subpathIterator = new System.Drawing.Drawing2D.GraphicsPathIterator(glyphPath);
+        glyphSubpathCount = subpathIterator.SubpathCount;
+        glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-        bool bo = true;
-        for (int j = 0; j < p1i.SubpathCount; j++)
+        bool isClosed = true;
+        for (int j = 0; j < subpathIterator.SubpathCount; j++)
         {
-            System.Drawing.Drawing2D.GraphicsPath p2 = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath subpath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            p1i.NextSubpath(p2, out bo);
-            glyphPaths.Add(p2);
+            subpathIterator.NextSubpath(subpath, out isClosed);
+            glyphPaths.Add(subpath);
         }
 
-        System.Drawing.Drawing2D.GraphicsPath g1 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g2 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g3 = new System.Drawing.Drawing2D.GraphicsPath();
-        System.Drawing.Drawing2D.GraphicsPath g4 = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath outline = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        System.Drawing.Drawing2D.GraphicsPath clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
         List<System.Drawing.Drawing2D.GraphicsPath> paths2 = new List<System.Drawing.Drawing2D.GraphicsPath>();
-        List<string> stringhl = new List<string>();
+        List<string> groups = new List<string>();
 
-        if (highl.Count >= 1)
+        if (highlights.Count >= 1)
         {
             // Splits path according to number
-            string[] hl1 = highl[0].Split('|');
+            string[] groupTexts = highlights[0].Split('|');
 
-            for (int i = 0; i < hl1.Length; i++)
+            for (int i = 0; i < groupTexts.Length; i++)
             {
-                stringhl.Add(hl1[i]);
+                groups.Add(groupTexts[i]);
             }
         }
 
-        int d_i = 2;
-        int it = 1;
-        PointF[] gpp;
-        byte[] gpt;
-        System.Drawing.Drawing2D.GraphicsPath pfull2;
+        int maxGroups = 2;
+        int groupNumber = 1;
+        PointF[] points;
+        byte[] types;
+        System.Drawing.Drawing2D.GraphicsPath shiftedPath;
 
-        foreach (System.Drawing.Drawing2D.GraphicsPath pfull in glyphPaths)
+        foreach (System.Drawing.Drawing2D.GraphicsPath path in glyphPaths)
         {
-            g1.AddPath(pfull, true);
+            outline.AddPath(path, true);
         }
         // Draw shape
-        gf.DrawPath(mp, g1);
-        gf.FillPath(Brushes.White, g1);
+        graphics.DrawPath(pen, outline);
+        graphics.FillPath(Brushes.White, outline);
 
         // Highlight first row of remainder
         {
             // Digit 1's first group is painted whenever at least one group exists.
-            if (stringhl.Count >= 1)
+            if (groups.Count >= 1)
             {
-                it = 1;
+                groupNumber = 1;
 
-                if (d_i >= 1)
+                if (maxGroups >= 1)
                 {
                     // Splits path according to number
-                    string[] ghl1 = stringhl[0].Split('-');
+                    string[] indexTexts = groups[0].Split('-');
 
-                    for (int i = 0; i < ghl1.Length; i++)
+                    for (int i = 0; i < indexTexts.Length; i++)
                     {
                         // Checks each string to see if it parses to an int
-                        int a = -1;
-                        bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                        int index = -1;
+                        bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                         if (parseIsGood)
                         {
                             // No shift: digit 1 has a single copy at column 0.
-                            g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                            clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                            gpp = g4.PathPoints;
-                            gpt = g4.PathTypes;
+                            points = clonePath.PathPoints;
+                            types = clonePath.PathTypes;
 
-                            pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                            gpp,
-                            gpt
+                            shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                            points,
+                            types
                             );
-                            g2.AddPath(pfull2, true);
-                            pfull2.Dispose();
+                            fillPath.AddPath(shiftedPath, true);
+                            shiftedPath.Dispose();
                         }
 
                     }
                 }
 
-                mp.Color = Color.Black;
-                gf.DrawPath(mp, g2);
-                gf.FillPath(Brushes.Black, g2);
+                pen.Color = Color.Black;
+                graphics.DrawPath(pen, fillPath);
+                graphics.FillPath(Brushes.Black, fillPath);
             }
         }
 
         glyphPaths.Clear();
-        stringhl.Clear();
+        groups.Clear();
 
-        // Render second glyph in textS as path
+        // Render second glyph in word as path
 
-        p1 = new System.Drawing.Drawing2D.GraphicsPath();
-        p1.AddString(textS.Substring(1, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
+        glyphPath = new System.Drawing.Drawing2D.GraphicsPath();
+        glyphPath.AddString(word.Substring(1, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
         // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
-        p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        glyphSubpathCount = p1i.SubpathCount;
-        glyphBounds = Rectangle.Round(p1.GetBounds());
+        subpathIterator = new System.Drawing.Drawing2D.GraphicsPathIterator(glyphPath);
+        glyphSubpathCount = subpathIterator.SubpathCount;
+        glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-        for (int j = 0; j < p1i.SubpathCount; j++)
+        for (int j = 0; j < subpathIterator.SubpathCount; j++)
         {
-            System.Drawing.Drawing2D.GraphicsPath p2 = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath subpath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            p1i.NextSubpath(p2, out bo);
-            glyphPaths.Add(p2);
+            subpathIterator.NextSubpath(subpath, out isClosed);
+            glyphPaths.Add(subpath);
         }
 
-        g1 = new System.Drawing.Drawing2D.GraphicsPath();
-        g2 = new System.Drawing.Drawing2D.GraphicsPath();
-        g3 = new System.Drawing.Drawing2D.GraphicsPath();
-        g4 = new System.Drawing.Drawing2D.GraphicsPath();
+        outline = new System.Drawing.Drawing2D.GraphicsPath();
+        fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
         paths2.Clear();
         // With fewer than two entries, digit 2 gets outlines only.
-        if (highl.Count >= 2)
+        if (highlights.Count >= 2)
         {
             // Splits path according to number
-            string[] hl1 = highl[1].Split('|');
+            string[] groupTexts = highlights[1].Split('|');
 
-            for (int i = 0; i < hl1.Length; i++)
+            for (int i = 0; i < groupTexts.Length; i++)
             {
-                stringhl.Add(hl1[i]);
+                groups.Add(groupTexts[i]);
             }
         }
 
-        foreach (System.Drawing.Drawing2D.GraphicsPath pfull in glyphPaths)
+        foreach (System.Drawing.Drawing2D.GraphicsPath path in glyphPaths)
         {
-            g1.AddPath(pfull, true);
+            outline.AddPath(path, true);
         }
 
         // Draw shape
 
-        g4 = (System.Drawing.Drawing2D.GraphicsPath)(g1).Clone();
+        clonePath = (System.Drawing.Drawing2D.GraphicsPath)(outline).Clone();
         // Additionaly move of one em height to the right
-        gpp = g4.PathPoints;
-        gpt = g4.PathTypes;
+        points = clonePath.PathPoints;
+        types = clonePath.PathTypes;
 
         // Move to the right by additional (fontEmSize * 96F / 72F) + 20)
-        for (int i = 0; i < gpp.Length; i++)
+        for (int i = 0; i < points.Length; i++)
         {
             // Digit 2 has a single copy, one step right at column 1.
-            gpp[i].X += (int)(fontEmSize * 96F / 72F) + 20;
+            points[i].X += (int)(fontEmSize * 96F / 72F) + 20;
         }
-        pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-        gpp,
-        gpt
+        shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+        points,
+        types
         );
-        gf.DrawPath(mp, pfull2);
-        gf.FillPath(Brushes.White, pfull2);
+        graphics.DrawPath(pen, shiftedPath);
+        graphics.FillPath(Brushes.White, shiftedPath);
 
         // Highlight first number in remainder row
         {
-            if (stringhl.Count >= 1)
+            if (groups.Count >= 1)
             {
-                it = 1;
+                groupNumber = 1;
 
-                if (d_i >= 1)
+                if (maxGroups >= 1)
                 {
 
                     // Creates all of these paths, to render them
                     // Splits path according to number
-                    string[] ghl1 = stringhl[0].Split('-');
+                    string[] indexTexts = groups[0].Split('-');
 
-                    for (int i = 0; i < ghl1.Length; i++)
+                    for (int i = 0; i < indexTexts.Length; i++)
                     {
                         // Checks each string to see if it parses to an int
-                        int a = -1;
-                        bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                        int index = -1;
+                        bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                         if (parseIsGood)
                         {
-                            g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                            clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                            gpp = g4.PathPoints;
-                            gpt = g4.PathTypes;
+                            points = clonePath.PathPoints;
+                            types = clonePath.PathTypes;
 
                             // Move to the right by additional (fontEmSize * 96F / 72F) + 20)
-                            for (int k = 0; k < gpp.Length; k++)
+                            for (int k = 0; k < points.Length; k++)
                             {
                                 // One step, matching digit 2's copy at column 1.
-                                gpp[k].X += (int)(fontEmSize * 96F / 72F) + 20;
+                                points[k].X += (int)(fontEmSize * 96F / 72F) + 20;
                             }
 
-                            pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                            gpp,
-                            gpt
+                            shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                            points,
+                            types
                             );
-                            g2.AddPath(pfull2, true);
-                            pfull2.Dispose();
+                            fillPath.AddPath(shiftedPath, true);
+                            shiftedPath.Dispose();
                         }
 
                     }
                 }
 
-                mp.Color = Color.Black;
-                gf.DrawPath(mp, g2);
-                gf.FillPath(Brushes.Black, g2);
+                pen.Color = Color.Black;
+                graphics.DrawPath(pen, fillPath);
+                graphics.FillPath(Brushes.Black, fillPath);
             }
 
         }
 
-        // Render third glyph in textS as path
+        // Render third glyph in word as path
 
         glyphPaths.Clear();
         // Cleared so digit 2's groups are not read as digit 3's.
-        stringhl.Clear();
+        groups.Clear();
 
-        p1 = new System.Drawing.Drawing2D.GraphicsPath();
-        p1.AddString(textS.Substring(2, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
+        glyphPath = new System.Drawing.Drawing2D.GraphicsPath();
+        glyphPath.AddString(word.Substring(2, 1), fontFamily, 0, (int)(fontEmSize * 96F / 72F), new Point(0, 0), StringFormat.GenericDefault);
 
         // Split text into paths called subpaths which are the curved paths between "corners" also needed for color changing some parts
 
-        p1i = new System.Drawing.Drawing2D.GraphicsPathIterator(p1);
-        glyphSubpathCount = p1i.SubpathCount;
-        glyphBounds = Rectangle.Round(p1.GetBounds());
+        subpathIterator = new System.Drawing.Drawing2D.GraphicsPathIterator(glyphPath);
+        glyphSubpathCount = subpathIterator.SubpathCount;
+        glyphBounds = Rectangle.Round(glyphPath.GetBounds());
 
-        for (int j = 0; j < p1i.SubpathCount; j++)
+        for (int j = 0; j < subpathIterator.SubpathCount; j++)
         {
-            System.Drawing.Drawing2D.GraphicsPath p2 = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath subpath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            p1i.NextSubpath(p2, out bo);
-            glyphPaths.Add(p2);
+            subpathIterator.NextSubpath(subpath, out isClosed);
+            glyphPaths.Add(subpath);
         }
 
-        g1 = new System.Drawing.Drawing2D.GraphicsPath();
-        g2 = new System.Drawing.Drawing2D.GraphicsPath();
-        g3 = new System.Drawing.Drawing2D.GraphicsPath();
-        g4 = new System.Drawing.Drawing2D.GraphicsPath();
+        outline = new System.Drawing.Drawing2D.GraphicsPath();
+        fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
+        clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
         paths2.Clear();
         // With fewer than three entries, digit 3 gets outlines only.
-        if (highl.Count >= 3)
+        if (highlights.Count >= 3)
         {
             // Splits path according to number
-            string[] hl1 = highl[2].Split('|');
+            string[] groupTexts = highlights[2].Split('|');
 
-            for (int i = 0; i < hl1.Length; i++)
+            for (int i = 0; i < groupTexts.Length; i++)
             {
-                stringhl.Add(hl1[i]);
+                groups.Add(groupTexts[i]);
             }
         }
 
-        g1.Reset();
-        foreach (System.Drawing.Drawing2D.GraphicsPath pfull in glyphPaths)
+        outline.Reset();
+        foreach (System.Drawing.Drawing2D.GraphicsPath path in glyphPaths)
         {
-            g1.AddPath(pfull, true);
+            outline.AddPath(path, true);
         }
 
         // Draw shape
 
-        it = 1;
+        groupNumber = 1;
 
-        g4 = (System.Drawing.Drawing2D.GraphicsPath)(g1).Clone();
+        clonePath = (System.Drawing.Drawing2D.GraphicsPath)(outline).Clone();
         // Additionaly move of two em height to the right
-        gpp = g4.PathPoints;
-        gpt = g4.PathTypes;
+        points = clonePath.PathPoints;
+        types = clonePath.PathTypes;
 
         // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * 2
-        for (int i = 0; i < gpp.Length; i++)
+        for (int i = 0; i < points.Length; i++)
         {
             // Column 2 for digit 3, two steps right.
-            gpp[i].X += ((int)(fontEmSize * 96F / 72F) + 20) * 2;
+            points[i].X += ((int)(fontEmSize * 96F / 72F) + 20) * 2;
         }
-        pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-        gpp,
-        gpt
+        shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+        points,
+        types
         );
-        gf.DrawPath(mp, pfull2);
-        gf.FillPath(Brushes.White, pfull2);
+        graphics.DrawPath(pen, shiftedPath);
+        graphics.FillPath(Brushes.White, shiftedPath);
 
         // Move to the right by additional (fontEmSize * 96F / 72F) + 20)
-        for (int i = 0; i < gpp.Length; i++)
+        for (int i = 0; i < points.Length; i++)
         {
-            // gpp already holds the two-step shift, so adding one step places this copy at column
+            // points already holds the two-step shift, so adding one step places this copy at column
             // 3.
-            gpp[i].X += (int)(fontEmSize * 96F / 72F) + 20;
+            points[i].X += (int)(fontEmSize * 96F / 72F) + 20;
         }
-        pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-        gpp,
-        gpt
+        shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+        points,
+        types
         );
-        gf.DrawPath(mp, pfull2);
-        gf.FillPath(Brushes.White, pfull2);
+        graphics.DrawPath(pen, shiftedPath);
+        graphics.FillPath(Brushes.White, shiftedPath);
 
         {
             // Creates all of these paths, to render them
             {
-                if (stringhl.Count >= 1)
+                if (groups.Count >= 1)
                 {
-                    it = 1;
+                    groupNumber = 1;
 
-                    if (d_i >= 1)
+                    if (maxGroups >= 1)
                     {
                         // Splits path according to number
-                        string[] ghl1 = stringhl[0].Split('-');
+                        string[] indexTexts = groups[0].Split('-');
 
-                        for (int i = 0; i < ghl1.Length; i++)
+                        for (int i = 0; i < indexTexts.Length; i++)
                         {
                             // Checks each string to see if it parses to an int
-                            int a = -1;
-                            bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                            int index = -1;
+                            bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                             if (parseIsGood)
                             {
-                                g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                gpp = g4.PathPoints;
-                                gpt = g4.PathTypes;
+                                points = clonePath.PathPoints;
+                                types = clonePath.PathTypes;
 
-                                // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (it + 1)
-                                for (int k = 0; k < gpp.Length; k++)
+                                // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (groupNumber + 1)
+                                for (int k = 0; k < points.Length; k++)
                                 {
-                                    // it + 1 is 2, matching digit 3's copy at column 2.
-                                    gpp[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (it + 1);
+                                    // groupNumber + 1 is 2, matching digit 3's copy at column 2.
+                                    points[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (groupNumber + 1);
                                 }
 
-                                pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                gpp,
-                                gpt
+                                shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                points,
+                                types
                                 );
-                                g2.AddPath(pfull2, true);
-                                pfull2.Dispose();
+                                fillPath.AddPath(shiftedPath, true);
+                                shiftedPath.Dispose();
                             }
 
                         }
                     }
 
-                    mp.Color = Color.Black;
-                    gf.DrawPath(mp, g2);
-                    gf.FillPath(Brushes.Black, g2);
+                    pen.Color = Color.Black;
+                    graphics.DrawPath(pen, fillPath);
+                    graphics.FillPath(Brushes.Black, fillPath);
                 }
 
                 // 2nd number in remainder row
                 {
-                    if (stringhl.Count >= 2)
+                    if (groups.Count >= 2)
                     {
-                        it = 2;
+                        groupNumber = 2;
 
-                        if (d_i >= 2)
+                        if (maxGroups >= 2)
                         {
                             // Splits path according to number
-                            string[] ghl1 = stringhl[1].Split('-');
+                            string[] indexTexts = groups[1].Split('-');
 
-                            for (int i = 0; i < ghl1.Length; i++)
+                            for (int i = 0; i < indexTexts.Length; i++)
                             {
                                 // Checks each string to see if it parses to an int
-                                int a = -1;
-                                bool parseIsGood = Int32.TryParse(ghl1[i], out a);
+                                int index = -1;
+                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
 
                                 if (parseIsGood)
                                 {
-                                    g4 = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[a]).Clone();
+                                    clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
-                                    gpp = g4.PathPoints;
-                                    gpt = g4.PathTypes;
+                                    points = clonePath.PathPoints;
+                                    types = clonePath.PathTypes;
 
-                                    // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (it + 1)
-                                    for (int k = 0; k < gpp.Length; k++)
+                                    // Move to the right by additional (fontEmSize * 96F / 72F) + 20) * (groupNumber + 1)
+                                    for (int k = 0; k < points.Length; k++)
                                     {
-                                        // it + 1 is 3, matching digit 3's copy at column 3.
-                                        gpp[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (it + 1);
+                                        // groupNumber + 1 is 3, matching digit 3's copy at column 3.
+                                        points[k].X += ((int)(fontEmSize * 96F / 72F) + 20) * (groupNumber + 1);
                                     }
 
-                                    pfull2 = new System.Drawing.Drawing2D.GraphicsPath(
-                                    gpp,
-                                    gpt
+                                    shiftedPath = new System.Drawing.Drawing2D.GraphicsPath(
+                                    points,
+                                    types
                                     );
-                                    g3.AddPath(pfull2, true);
-                                    pfull2.Dispose();
+                                    secondFillPath.AddPath(shiftedPath, true);
+                                    shiftedPath.Dispose();
                                 }
 
                             }
                         }
 
-                        gf.DrawPath(mp, g3);
-                        gf.FillPath(Brushes.Black, g3);
+                        graphics.DrawPath(pen, secondFillPath);
+                        graphics.FillPath(Brushes.Black, secondFillPath);
                     }
 
                     // Reached whether or not any groups were given, so the panel always receives
                     // the new image. The image shown before is released once it is replaced.
-                    using (p.BackgroundImage)
+                    using (panel.BackgroundImage)
                     {
-                        p.BackgroundImage = img;
+                        panel.BackgroundImage = image;
                     }
 
-                    gf.Dispose();
-                    mp.Dispose();
+                    graphics.Dispose();
+                    pen.Dispose();
                 }
 
             }
