@@ -60,9 +60,9 @@ namespace selvaRia
             /// Sets only the test text. The input method stays empty, the time stays 0 and the
             /// start flag stays false.
             /// </summary>
-            public TestObjServer(string istr) //构造
+            public TestObjServer(string testTxt) //构造
             {
-                this._TestTxt = istr;
+                this._TestTxt = testTxt;
             }
 
            // 方法定义===========
@@ -100,8 +100,8 @@ namespace selvaRia
 			{
                 if (_sendedData != null)
                 {
-                    selvaRia.Icomm.SendedDataEventHandler usr = null;
-                    UserEventArgs uge = new UserEventArgs();
+                    selvaRia.Icomm.SendedDataEventHandler handler = null;
+                    UserEventArgs args = new UserEventArgs();
 
                     // Iterates over a snapshot of the invocation list. Removing a failed handler
                     // inside the loop changes _sendedData, not the array being walked.
@@ -109,16 +109,16 @@ namespace selvaRia
                     {
                         try
                         {
-                            usr = (SendedDataEventHandler)d;
-                            uge.User = user;
-                            usr(uge);
+                            handler = (SendedDataEventHandler)d;
+                            args.User = user;
+                            handler(args);
                         }
                         catch (Exception)
                         {
-                            // usr holds the handler that just threw, because it is assigned before
+                            // handler holds the one that just threw, because it is assigned before
                             // the call. That is the one unsubscribed here, through the locked
                             // remove accessor.
-                            OnSendedData -= usr;
+                            OnSendedData -= handler;
                         }
                     }
                 }
