@@ -44,7 +44,7 @@ public sealed partial class MainForm : Form
 		
 		// AddString takes the size in pixels, so the point size is scaled by 96/72 and truncated;
 		// 36 pt gives 48 px.
-		glyphPath.AddString(word.Substring(0, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		glyphPath.AddString(word.Substring(0, 1), this.fontFamily, 0, (int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		GraphicsPathIterator subpathIterator = new GraphicsPathIterator(glyphPath);
 		
 		// glyphSubpathCount and glyphBounds are overwritten for each glyph, so after the call they
@@ -119,7 +119,7 @@ public sealed partial class MainForm : Form
 		groups.Clear();
 		
 		glyphPath = new GraphicsPath();
-		glyphPath.AddString(word.Substring(1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		glyphPath.AddString(word.Substring(1, 1), this.fontFamily, 0, (int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		subpathIterator = new GraphicsPathIterator(glyphPath);
 		this.glyphSubpathCount = subpathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
@@ -203,7 +203,7 @@ public sealed partial class MainForm : Form
 
 
 		glyphPath = new GraphicsPath();
-		glyphPath.AddString(word.Substring(2, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		glyphPath.AddString(word.Substring(2, 1), this.fontFamily, 0, (int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		subpathIterator = new GraphicsPathIterator(glyphPath);
 		this.glyphSubpathCount = subpathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
@@ -284,7 +284,7 @@ public sealed partial class MainForm : Form
 		
 		
 		glyphPath = new GraphicsPath();
-		glyphPath.AddString(word.Substring(word.Length - 1, 1), this.fontFamily, 0, (float)(int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
+		glyphPath.AddString(word.Substring(word.Length - 1, 1), this.fontFamily, 0, (int)((this.fontEmSize * 96F) / 72F), new Point(0, 0), StringFormat.GenericDefault);
 		subpathIterator = new GraphicsPathIterator(glyphPath);
 		this.glyphSubpathCount = subpathIterator.SubpathCount;
 		this.glyphBounds = Rectangle.Round(glyphPath.GetBounds());
@@ -383,11 +383,7 @@ public sealed partial class MainForm : Form
 		{
 			if (glyphEntries[i].IndexOf(letter) >= 0)
 			{
-				string[] fields;
-				char[] delimiter = {','};
-				string str = glyphEntries[i];
-				fields = str.Split(delimiter);
-				value = fields[1];
+				value = glyphEntries[i].Split(',')[1];
 			}
 		}
 		
@@ -889,7 +885,7 @@ public sealed partial class MainForm : Form
 	{
 		System.Drawing.Graphics graphics = pic.CreateGraphics();
 		System.Drawing.Bitmap copy = (System.Drawing.Bitmap) picture.Clone();
-		float angle = (float) 0;
+		float angle = 0;
 		while (angle < 360)
 		{
 			System.Drawing.TextureBrush brush = new System.Drawing.TextureBrush(copy);
@@ -900,7 +896,7 @@ public sealed partial class MainForm : Form
 			brush.Dispose();
 			// 360 / 360 is integer 1, so the angle rises by 30 per frame. That gives 12 frames
 			// from 0 to 330, each followed by a 10 ms sleep on the calling thread.
-			angle = (float) (angle + 360 / 360 * 30);
+			angle = angle + 360 / 360 * 30;
 			System.Threading.Thread.Sleep(10);
 		}
 		copy.Dispose();

@@ -66,7 +66,6 @@ public sealed partial class MainForm : Form
         System.Drawing.Drawing2D.GraphicsPath secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
         System.Drawing.Drawing2D.GraphicsPath clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
-        List<System.Drawing.Drawing2D.GraphicsPath> paths2 = new List<System.Drawing.Drawing2D.GraphicsPath>();
         List<string> groups = new List<string>();
 
         // With no entries, groups stays empty and digit 1 is drawn as outlines only.
@@ -136,9 +135,7 @@ public sealed partial class MainForm : Form
                             {
                                 // Checks each string to see if it parses to an int
                                 int index = -1;
-                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                                if (parseIsGood)
+                                if (Int32.TryParse(indexTexts[i], out index))
                                 {
                                     // The index must be below glyphPaths.Count for this digit, or
                                     // the indexer throws ArgumentOutOfRangeException. Tokens that
@@ -181,9 +178,7 @@ public sealed partial class MainForm : Form
                                 {
                                     // Checks each string to see if it parses to an int
                                     int index = -1;
-                                    bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                                    if (parseIsGood)
+                                    if (Int32.TryParse(indexTexts[i], out index))
                                     {
                                         clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
@@ -247,7 +242,6 @@ public sealed partial class MainForm : Form
             secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
             clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            paths2.Clear();
             // With fewer than two entries, digit 2 gets outlines only.
             if (highlights.Count >= 2)
             {
@@ -317,9 +311,7 @@ public sealed partial class MainForm : Form
                             {
                                 // Checks each string to see if it parses to an int
                                 int index = -1;
-                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                                if (parseIsGood)
+                                if (Int32.TryParse(indexTexts[i], out index))
                                 {
                                     clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
@@ -364,9 +356,7 @@ public sealed partial class MainForm : Form
                                 {
                                     // Checks each string to see if it parses to an int
                                     int index = -1;
-                                    bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                                    if (parseIsGood)
+                                    if (Int32.TryParse(indexTexts[i], out index))
                                     {
                                         clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
@@ -455,7 +445,6 @@ public sealed partial class MainForm : Form
         System.Drawing.Drawing2D.GraphicsPath secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
         System.Drawing.Drawing2D.GraphicsPath clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
-        List<System.Drawing.Drawing2D.GraphicsPath> paths2 = new List<System.Drawing.Drawing2D.GraphicsPath>();
         List<string> groups = new List<string>();
 
         if (highlights.Count >= 1)
@@ -499,9 +488,7 @@ public sealed partial class MainForm : Form
                     {
                         // Checks each string to see if it parses to an int
                         int index = -1;
-                        bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                        if (parseIsGood)
+                        if (Int32.TryParse(indexTexts[i], out index))
                         {
                             // No shift: digit 1 has a single copy at column 0.
                             clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
@@ -553,7 +540,6 @@ public sealed partial class MainForm : Form
         secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
         clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
-        paths2.Clear();
         // With fewer than two entries, digit 2 gets outlines only.
         if (highlights.Count >= 2)
         {
@@ -608,9 +594,7 @@ public sealed partial class MainForm : Form
                     {
                         // Checks each string to see if it parses to an int
                         int index = -1;
-                        bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                        if (parseIsGood)
+                        if (Int32.TryParse(indexTexts[i], out index))
                         {
                             clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
@@ -670,7 +654,6 @@ public sealed partial class MainForm : Form
         secondFillPath = new System.Drawing.Drawing2D.GraphicsPath();
         clonePath = new System.Drawing.Drawing2D.GraphicsPath();
 
-        paths2.Clear();
         // With fewer than three entries, digit 3 gets outlines only.
         if (highlights.Count >= 3)
         {
@@ -741,9 +724,7 @@ public sealed partial class MainForm : Form
                         {
                             // Checks each string to see if it parses to an int
                             int index = -1;
-                            bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                            if (parseIsGood)
+                            if (Int32.TryParse(indexTexts[i], out index))
                             {
                                 clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 
@@ -788,9 +769,7 @@ public sealed partial class MainForm : Form
                             {
                                 // Checks each string to see if it parses to an int
                                 int index = -1;
-                                bool parseIsGood = Int32.TryParse(indexTexts[i], out index);
-
-                                if (parseIsGood)
+                                if (Int32.TryParse(indexTexts[i], out index))
                                 {
                                     clonePath = (System.Drawing.Drawing2D.GraphicsPath)(glyphPaths[index]).Clone();
 

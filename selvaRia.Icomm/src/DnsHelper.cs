@@ -13,9 +13,7 @@ namespace selvaRia.Icomm
             IPHostEntry ipe = Dns.GetHostEntry(Dns.GetHostName());
             // Takes the first IPv4 address the resolver lists, else its first address; throws if
             // the list is empty.
-            String   IpStr= (Array.Find(ipe.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork) ?? ipe.AddressList[0]).ToString(); 
-
-            return IpStr;
+            return (Array.Find(ipe.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork) ?? ipe.AddressList[0]).ToString();
         }
         public static string GetSubnet()
         {
